@@ -16,24 +16,13 @@ using System.Windows.Media;
 using System.Windows.Resources;
 using System.Windows.Shapes;
 using System.Windows.Threading;
-using Card = zenteVo.Customtool.Card;
-using CircleForever = zenteVo.Customtool.CircleForever;
 using ComboBox = System.Windows.Controls.ComboBox;
-using CustomButton = zenteVo.Customtool.CustomButton;
-using CustomResult = zenteVo.Customtool.CustomResult;
-using CustomStartupBTN = zenteVo.Customtool.CustomStartupBTN;
-using CustomTextBox = zenteVo.Customtool.CustomTextBox;
-using HelpPopup = zenteVo.Customtool.HelpPopup;
-using MediumCard = zenteVo.Customtool.MediumCard;
 using Microsoft.Win32.TaskScheduler;
-using DFregscan;
-using OKbutton = zenteVo.Customtool.OKbutton;
 using System.ComponentModel.Design.Serialization;
 using Point = System.Drawing.Point;
 using Path = System.IO.Path;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Policy;
-using zenteVo.Compboostcode;
 
 namespace zenteVo
 {

@@ -1,4 +1,3 @@
-using DFregscan;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
 using System;

@@ -20,7 +20,6 @@ using System.ServiceProcess;
 using System.Management;
 using System.Net.NetworkInformation;
 using System.Drawing.Drawing2D;
-using DFregscan;
 namespace zenteVo
 {
     public partial class MainWindow

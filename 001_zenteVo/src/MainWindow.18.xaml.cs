@@ -7,7 +7,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Windows.Shapes;
 using System.ServiceProcess;
-using DFregscan;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Input;

@@ -17,14 +17,10 @@ using Microsoft.Win32.TaskScheduler;
 using System.Windows.Media.Effects;
 using CircularProgressBar;
 using System.Windows.Interop;
-using Microsoft.Expression.Drawing;
 using Brushes = System.Windows.Media.Brushes;
 using System.IO.Compression;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using zenteVo.central;
-using zenteVo.DTO.request;
-using zenteVo.DTO.response;
 
 namespace zenteVo
 { 

@@ -3,7 +3,7 @@ namespace zenteVo
     using Microsoft.Win32;
     using System.Windows.Media.Animation;
 
-    public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : System.Windows.Window
     {
         /// <summary>
         /// Each browser cleanup runs on its own BackgroundWorker so the cleanup can be cancelled
@@ -23,51 +23,6 @@ namespace zenteVo
         /// </summary>
         private System.ComponentModel.BackgroundWorker Clenallwork;
 
-        internal zenteVo.MainWindow @this;
-        
-        internal System.Windows.Controls.StackPanel optimize1;
-        
-        internal System.Windows.Controls.Image image1;
-        
-        internal System.Windows.Controls.StackPanel OneClickOptimize;
-        
-        internal System.Windows.Controls.Image image11;
-        
-        internal System.Windows.Controls.StackPanel BrowserCleaner;
-        
-        internal System.Windows.Controls.Image image12;
-        
-        internal System.Windows.Controls.StackPanel RegistryCleaner;
-        
-        internal System.Windows.Controls.Image image13;
-        
-        internal System.Windows.Controls.StackPanel Protect;
-        
-        internal System.Windows.Controls.Image image14;
-
-        internal System.Windows.Controls.Grid mainload;
-        
-        internal System.Windows.Controls.Grid home;
-
-        internal System.Windows.Controls.Grid BrowserCleenPanel;
-        
-
-        internal System.Windows.Controls.Button BrowserCleenStop;
-          
-
-        internal System.Windows.Shapes.Rectangle rectanglenoti;
-        
-        internal System.Windows.Controls.Border Execlosepanel;
-        
-        internal System.Windows.Shapes.Rectangle rectanglenoti1;
-        
-        internal System.Windows.Controls.Border scanonAllpanel;
-        
-        internal System.Windows.Controls.TextBlock typestop;
-        
-        internal System.Windows.Controls.Border BrowseronAllpanel;
-        
-        internal System.Windows.Controls.TextBlock typeBrowserstop;
 
         /// <summary>
         /// 0 means no pending prompt, 1 means close was asked for, 2 means minimize.

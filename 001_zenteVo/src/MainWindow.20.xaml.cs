@@ -1,11 +1,6 @@
-using DFregscan.Templetes.v4._1_2;
 using zenteVo;
 using zenteVo.Class;
-using zenteVo.Content;
 using zenteVo.Customtool;
-using zenteVo.SoldaVioPluginEngine;
-using zenteVo.support;
-using zenteVo.windows;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;

@@ -18,78 +18,10 @@ namespace zenteVo
     {
 
         /// <summary>
-        /// Each browser cleaner has its own worker; BrowseCleenstop picks which one is cancelled (1
-        /// Chrome, 2 Internet Explorer, 3 Mozilla, 4 Opera).
-        /// </summary>
-        private BackgroundWorker googleClean = null;
-        private BackgroundWorker InternetexplWorkerClean = null;
-        private BackgroundWorker OperaWorkerClean = null;
-        private BackgroundWorker MozillaWorkerClean = null;
-
-        /// <summary>
         /// Only one of these scan workers is cancelled on stop, chosen by scantype; Clenallwork is
         /// cancelled when the ScanCheckFix flag is "on".
         /// </summary>
-        private BackgroundWorker Log = null;
         private BackgroundWorker tempWorkerClean = null;
-        private BackgroundWorker prefetchwork = null;
-        private BackgroundWorker Cachework = null;
-        private BackgroundWorker windowsErrorReportingwork = null;
-        private BackgroundWorker RecentFilework = null;
-        private BackgroundWorker SearchHistorywork = null;
-        private BackgroundWorker Thumbnailwork = null;
-        private BackgroundWorker Clenallwork = null;
-
-        internal zenteVo.MainWindow @this;
-        internal System.Windows.Controls.StackPanel optimize1;
-        internal System.Windows.Controls.Image image1;
-        internal System.Windows.Controls.StackPanel OneClickOptimize;
-        internal System.Windows.Controls.Image image11;
-        internal System.Windows.Controls.StackPanel BrowserCleaner;
-        internal System.Windows.Controls.Image image12;
-        internal System.Windows.Controls.StackPanel RegistryCleaner;
-        internal System.Windows.Controls.Image image13;
-        internal System.Windows.Controls.StackPanel Protect;
-        internal System.Windows.Controls.Image image14;
-        internal System.Windows.Controls.Grid mainload;
-        internal System.Windows.Controls.Grid optimizepanel;
-        internal System.Windows.Controls.Grid home;
-        internal System.Windows.Controls.Button Stop;
-        internal System.Windows.Controls.Grid browseritem;
-        internal System.Windows.Controls.TextBlock filebrowertype;
-        internal System.Windows.Controls.ListBox listBoxChorm;
-        internal System.Windows.Controls.ListBox listBoxEdge;
-        internal System.Windows.Controls.ListBox listBoxfirefox;
-        internal System.Windows.Controls.ListBox listBoxopera;
-        internal System.Windows.Controls.StackPanel backbrowserpanel;
-        internal System.Windows.Controls.Grid BrowserCleenPanel;
-        internal System.Windows.Controls.Button BrowserCleenStop;
-        internal System.Windows.Controls.Border shadow;
-        internal System.Windows.Shapes.Rectangle rectanglenoti;
-        internal System.Windows.Controls.Border Execlosepanel;
-        internal System.Windows.Shapes.Rectangle rectanglenoti1;
-        internal System.Windows.Controls.Border scanonAllpanel;
-        internal System.Windows.Controls.TextBlock typestop;
-        internal System.Windows.Controls.Border BrowseronAllpanel;
-        internal System.Windows.Controls.TextBlock typeBrowserstop;
-
-        /// <summary>
-        /// 0 means nothing is pending, 1 means the confirm button closes the app, 2 means it
-        /// minimises the window; it is put back to 0 after each confirm or cancel.
-        /// </summary>
-        int close_minimize;
-        /// <summary>
-        /// In the home path of a scan stop, dashbord is set to 1 and the other four to 0, so only
-        /// one menu item is marked as active.
-        /// </summary>
-        int dashbord, Optimize, Brows, reg, prote, scanstop;
-        /// <summary>
-        /// Picks the scan worker to cancel: 1 temp, 2 cache, 3 search history, 4 log, 5 prefetch, 6
-        /// recent files, 7 error reporting, 8 thumbnails; any other value cancels nothing.
-        /// </summary>
-        int scantype;
-        int scan;
-        int BrowseCleenstop;
         /// <summary>
         /// Hides all four lists, not just the one that was opened, so whichever browser was shown
         /// is cleared and the next result click starts with a single list visible.

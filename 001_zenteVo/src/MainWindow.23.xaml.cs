@@ -89,7 +89,7 @@ namespace zenteVo
         internal Grid header = new Grid();
         internal Grid home = new Grid();
         internal Grid mess = new Grid();
-        internal Notification noti32 = new Notification();
+        internal Customtool.Notification noti32 = new Customtool.Notification();
         internal Grid Option1 = new Grid();
         internal Button btnLinkShow = new Button();
         internal Grid Option = new Grid();
@@ -474,6 +474,12 @@ namespace zenteVo
         internal TextBlock typeBrowserstop = new TextBlock();
         internal Button BrowseronAllCancel = new Button();
         internal Button BrowseronAllStop = new Button();
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            InitializeStoryboards();
+        }
 
         /// <summary>
         /// Call this once only. Every handler is attached with +=, so a second call makes each

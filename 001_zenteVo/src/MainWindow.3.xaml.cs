@@ -1,6 +1,3 @@
-using soldavio;
-using DFregscan;
-using Microsoft.Expression.Drawing.Core;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;

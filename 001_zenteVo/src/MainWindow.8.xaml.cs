@@ -23,13 +23,11 @@ namespace zenteVo
     using System.Xml.Serialization;
     using CircularProgressBar;
     using zenteVo.Customtool;
-    using DFregscan;
-    using Microsoft.Expression.Drawing.Core;
     using Microsoft.Win32;
     using Microsoft.Win32.TaskScheduler;
     using Newtonsoft.Json;
 
-    public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : Window
     {
         private BackgroundWorker Log;
         private BackgroundWorker prefetchwork;
@@ -38,55 +36,6 @@ namespace zenteVo
         private BackgroundWorker SearchHistorywork;
         private BackgroundWorker Thumbnailwork;
         private BackgroundWorker Completework;
-        internal MainWindow @this;
-        internal zenteVo.Customtool.MediumCard ui3;
-        internal System.Windows.Controls.TextBlock status;
-        internal System.Windows.Controls.Label tempfilecount;
-        internal System.Windows.Controls.StackPanel SearchFile;
-        internal System.Windows.Controls.Label Searchfilecount;
-        internal System.Windows.Controls.TextBlock Searchtotmb;
-        internal zenteVo.Customtool.CircleForever SearchCircleload;
-        internal System.Windows.Controls.Button Searchtotfile;
-        internal System.Windows.Controls.Button SearchSkip;
-        internal zenteVo.Customtool.OKbutton Searchok;
-        internal System.Windows.Controls.StackPanel LogFile;
-        internal System.Windows.Controls.Label Logfilecount;
-        internal System.Windows.Controls.TextBlock Logtotmb;
-        internal zenteVo.Customtool.CircleForever LogCircleload;
-        internal System.Windows.Controls.StackPanel PrefetchFile;
-        internal System.Windows.Controls.Label Prefetchfilecount;
-        internal System.Windows.Controls.TextBlock Prefetchtotmb;
-        internal zenteVo.Customtool.CircleForever PrefetchCircleload;
-        internal System.Windows.Controls.StackPanel RecentFile;
-        internal System.Windows.Controls.Label Recentfilecount;
-        internal System.Windows.Controls.TextBlock Recenttotmb;
-        internal zenteVo.Customtool.CircleForever RecentCircleload;
-        internal System.Windows.Controls.StackPanel ErrorFile;
-        internal System.Windows.Controls.Label Errorfilecount;
-        internal System.Windows.Controls.TextBlock Errortotmb;
-        internal zenteVo.Customtool.CircleForever ErrorCircleload;
-        internal System.Windows.Controls.StackPanel ThumbnailFile;
-        internal System.Windows.Controls.Label Thumbnailfilecount;
-        internal System.Windows.Controls.TextBlock Thumbnailtotmb;
-        internal zenteVo.Customtool.CircleForever ThumbnailCircleload;
-        internal zenteVo.Customtool.maincircle maincircle;
-        internal System.Windows.Controls.TextBlock searchFiletype;
-        internal System.Windows.Controls.TextBlock searchFileName;
-        internal System.Windows.Controls.Button Logskip;
-        internal System.Windows.Controls.Button Prefetchskip;
-        internal System.Windows.Controls.Button Recentskip;
-        internal System.Windows.Controls.Button Errorskip;
-        internal System.Windows.Controls.Button Thumbnailskip;
-        internal System.Windows.Controls.Grid Summarypanel;
-        internal System.Windows.Controls.TextBlock totitem;
-        internal zenteVo.Customtool.CustomResult searchresult;
-        internal System.Windows.Controls.ListBox listBoxsearchresult;
-        internal System.Windows.Controls.ListBox listBoxlogresult;
-        internal System.Windows.Controls.Grid Finishpanel;
-        internal System.Windows.Controls.TextBlock totitem1;
-        internal System.Windows.Controls.StackPanel cleenresultall;
-        internal System.Windows.Controls.Grid notfix;
-        internal zenteVo.Customtool.CustomButton pro1;
         /// <summary>
         /// 1 means the whole scan was stopped. After a cancellation, the search-history completion
         /// handler then only resets its row and starts no further category.

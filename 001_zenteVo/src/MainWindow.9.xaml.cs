@@ -20,59 +20,9 @@ namespace zenteVo
     using System.Windows.Markup;
     using System.Windows.Media;
 
-    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window
     {
-        private BackgroundWorker Log;
-        private BackgroundWorker prefetchwork;
-        private BackgroundWorker windowsErrorReportingwork;
-        private BackgroundWorker RecentFilework;
-        private BackgroundWorker Thumbnailwork;
-        private BackgroundWorker Completework;
-        internal MainWindow @this;
-        internal MediumCard ui4;
-        internal TextBlock status;
-        internal StackPanel LogFile;
-        internal Label Logfilecount;
-        internal TextBlock Logtotmb;
-        internal CircleForever LogCircleload;
-        internal Button Logtotfile;
-        internal Button LogSkip;
-        internal OKbutton Logok;
-        internal StackPanel PrefetchFile;
-        internal Label Prefetchfilecount;
-        internal TextBlock Prefetchtotmb;
-        internal CircleForever PrefetchCircleload;
-        internal StackPanel RecentFile;
-        internal Label Recentfilecount;
-        internal TextBlock Recenttotmb;
-        internal CircleForever RecentCircleload;
-        internal StackPanel ErrorFile;
-        internal Label Errorfilecount;
-        internal TextBlock Errortotmb;
-        internal CircleForever ErrorCircleload;
-        internal StackPanel ThumbnailFile;
-        internal Label Thumbnailfilecount;
-        internal TextBlock Thumbnailtotmb;
-        internal CircleForever ThumbnailCircleload;
-        internal maincircle maincircle;
-        internal TextBlock searchFiletype;
-        internal Button Prefetchskip;
-        internal Button Recentskip;
-        internal Button Errorskip;
-        internal Button Thumbnailskip;
-        internal Grid Summarypanel;
-        internal TextBlock totitem;
-        internal CustomResult logresult;
-        internal Grid Finishpanel;
-        internal TextBlock totitem1;
-        internal StackPanel cleenresultall;
-        internal Grid notfix;
-        private int scanstop;
-        private int scantype;
-        private int subscan;
-        private int Allcountscan;
         private int Logskip1;
-        public static string Log2;
 
         /// <summary>
         /// Runs when the log worker finishes, whether it was cancelled or not. BackgroundWorker

@@ -1,5 +1,4 @@
 using CircularProgressBar;
-using DFregscan;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;

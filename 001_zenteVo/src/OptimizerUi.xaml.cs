@@ -7,16 +7,13 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Threading;
 using Microsoft.Win32.TaskScheduler;
-using Microsoft.Expression.Drawing.Core;
 using System.Windows.Media;
-using zenteVo.Customtool.CustomMessageBox;
 using Microsoft.Win32;
 using System.Management;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Linq;
 using System.ComponentModel;
-using DFregscan;
 using System.Data;
 using System.Windows.Threading;
 using System.Security.Cryptography;
@@ -32,7 +29,7 @@ using System.Runtime.ConstrainedExecution;
 
 namespace zenteVo
 {
-    public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector  
+    public partial class MainWindow : Window
     {
 
 
