@@ -301,6 +301,69 @@ namespace zenteVo
         }
 
         /// <summary>
+        /// The browser-page counterparts of Back_Click_1, optimizeCancel_Click_2 and
+        /// optimizeback_Click_2: ask, cancel, or leave for a fresh browser page.
+        /// </summary>
+        private void BrowserBack_Click_1(object sender, RoutedEventArgs e)
+        {
+            rectanglenoti.Visibility = Visibility.Visible;
+            Browserbackpanel.Visibility = Visibility.Visible;
+        }
+        private void BrowserBack_Click_3(object sender, RoutedEventArgs e)
+        {
+            rectanglenoti.Visibility = Visibility.Hidden;
+            Browserbackpanel.Visibility = Visibility.Hidden;
+        }
+        private void BrowserBack_Click_2(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                rectanglenoti.Visibility = Visibility.Hidden;
+                Browserbackpanel.Visibility = Visibility.Hidden;
+                scan = 0;
+                System.Windows.Media.Animation.Storyboard StopAll = this.Resources["BrowserScanhide"] as Storyboard;
+                StopAll.Begin();
+                clickbrowser();
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// Same licence test as Fix_Click_1: with a Trial or ACTIVATED Condition whose Expire date
+        /// is today or later, the close-browsers prompt (messageclose) is shown and its
+        /// Browserclean button starts the clean; an expired licence only shows "lbllastday5".
+        /// </summary>
+        private void BrowserFix_Click_1(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Soldavio\\Protection", true);
+                string Activetionadvance = key.GetValue("Condition").ToString();
+                if (Activetionadvance == "Trial" || Activetionadvance == "ACTIVATED")
+                {
+                    string regdata = key.GetValue("Expire").ToString();
+                    string custLocalTime = DateTime.Now.ToString("dd/MM/yyyy");
+                    DateTime dt2 = DateTime.ParseExact(regdata, "dd/MM/yyyy", null);
+                    DateTime dt3 = DateTime.ParseExact(custLocalTime, "dd/MM/yyyy", null);
+                    TimeSpan diff = dt2 - dt3;
+                    int dayvalue = int.Parse(diff.TotalDays.ToString());
+                    if (0 <= dayvalue)
+                    {
+                        rectanglenoti.Visibility = Visibility.Visible;
+                        messageclose.Visibility = Visibility.Visible;
+                    }
+                    else
+                    {
+                        string lastdaytrial = Resources["lbllastday5"] as string;
+                        Notificationpopup n1 = new Notificationpopup(lastdaytrial);
+                        n1.Show();
+                    }
+                }
+            }
+            catch { }
+        }
+
+        /// <summary>
         /// BrowseCleenstop 1 to 4 names the running clean worker: Chrome, Internet Explorer,
         /// Firefox or Opera. 0 means none is running.
         /// </summary>
@@ -340,6 +403,23 @@ namespace zenteVo
             BrowserCleenStop.Visibility = Visibility.Hidden;
             System.Windows.Media.Animation.Storyboard StopAll = this.Resources["BrowserScanhide"] as Storyboard;
             StopAll.Begin();
+        }
+
+        /// <summary>
+        /// Leaves the finished clean for a fresh browser page, whose status clickbrowser reads
+        /// again.
+        /// </summary>
+        private void BrowserFinish_Click_1(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                BrowserFinishpanel.Visibility = Visibility.Hidden;
+                scan = 0;
+                System.Windows.Media.Animation.Storyboard StopAll = this.Resources["BrowserScanhide"] as Storyboard;
+                StopAll.Begin();
+                clickbrowser();
+            }
+            catch { }
         }
         /// <summary>
         /// Cleans the selected browsers one at a time. Only the first selected browser starts here;

@@ -647,6 +647,24 @@ namespace zenteVo
         }
 
         /// <summary>
+        /// Closes the notification panel that "opensideNoti" opened ("CloseSideNoti" is its
+        /// reverse, as "CloseSidemenu" is for the side menu) and marks the listed notices read.
+        /// </summary>
+        private void leftnoticlose_MouseLeftButtonDown_1(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                Storyboard closesideNoti = Resources["CloseSideNoti"] as Storyboard;
+                closesideNoti.Begin();
+                notificationupadte();
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
         /// Same order of checks again; here every branch that does not ask for confirmation ends by
         /// showing the ShowDetails dialog.
         /// </summary>

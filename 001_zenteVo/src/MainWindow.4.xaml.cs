@@ -468,5 +468,14 @@ namespace zenteVo
 
             onclick();
         }
+
+        /// <summary>
+        /// Stop button of a single-category scan (subclick); it stops that scan as stop_Click_1
+        /// does.
+        /// </summary>
+        private void Stopsub_Click_1(object sender, RoutedEventArgs e)
+        {
+            stop_Click_1(sender, e);
+        }
     }
 }

@@ -411,6 +411,18 @@ namespace zenteVo
             sb2.Begin();
             onclick();
         }
+
+        /// <summary>
+        /// Leaves the finish panel the way optimizeback_Click_2 leaves the scan.
+        /// </summary>
+        private void Finish_Click_1(object sender, RoutedEventArgs e)
+        {
+            hide();
+            this.scan = 0;
+            Storyboard sb2 = Resources["Scanhide"] as Storyboard;
+            sb2.Begin();
+            onclick();
+        }
         #endregion
         #region Fixitem
         /// <summary>
@@ -613,6 +625,34 @@ namespace zenteVo
                     Clenallwork.WorkerSupportsCancellation = true;
                     Clenallwork.RunWorkerAsync();
                 }
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Stops the clean-all worker and writes ScanCheckFix "off", as the side-menu button does
+        /// for a running fix, then goes back to the optimize page.
+        /// </summary>
+        private void CleenStop_Click_1(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Clenallwork.CancelAsync();
+                if (Registry.CurrentUser.OpenSubKey("SOFTWARE\\Soldavio\\Protection").GetValue("ScanCheckFix") != null)
+                {
+                    RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Soldavio\\Protection", true);
+                    key.DeleteValue("ScanCheckFix", false);
+                }
+                RegistryKey key1 = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Soldavio\\Protection");
+                key1.SetValue("ScanCheckFix", "off");
+                hide();
+                scan = 0;
+                Storyboard Scanhide = Resources["Scanhide"] as Storyboard;
+                Scanhide.Begin();
+                onclick();
             }
             catch
             {

@@ -27,6 +27,54 @@ namespace zenteVo
     /// </summary>
     public partial class MainWindow : Window
     {
+        /// <summary>
+        /// Start-up work of the window: language, settings, user name, status texts and the
+        /// notification worker. Then it opens the part the tray program asked for in
+        /// Passingvalues (1 optimize, 2 browser cleaner, 3 registry cleaner) and puts the value
+        /// back to "0", so a later start opens the dashboard.
+        /// </summary>
+        private void Window_Loaded_1(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                SetLanguageDictionary();
+                settingcheck();
+                startupcheck();
+                usernameget();
+                statusscan();
+                dayfetch();
+                lastscaning();
+            }
+            catch
+            {
+            }
+            BackgroundWorker Notificationwoprk1 = new BackgroundWorker();
+            Notificationwoprk1.DoWork += Notificationwoprk1_DoWork;
+            Notificationwoprk1.WorkerSupportsCancellation = true;
+            Notificationwoprk1.RunWorkerAsync();
+            try
+            {
+                RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Soldavio\Protection", true);
+                string Passingvalues = key.GetValue("Passingvalues").ToString();
+                key.SetValue("Passingvalues", "0");
+                if (Passingvalues == "1")
+                {
+                    optimizeallclick();
+                }
+                else if (Passingvalues == "2")
+                {
+                    browserclick21();
+                }
+                else if (Passingvalues == "3")
+                {
+                    regclick();
+                }
+            }
+            catch
+            {
+            }
+        }
+
         private void Notificationwoprk1_DoWork(object sender, DoWorkEventArgs e)
         {
             try
