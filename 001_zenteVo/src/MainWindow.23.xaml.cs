@@ -569,6 +569,7 @@ namespace zenteVo
             titleBar.MouseMove += StackPanel_MouseMove_1;
 
             home.MouseLeftButtonDown += home_MouseLeftButtonDown_1;
+            noti32.MouseLeftButtonDown += noti32_MouseLeftButtonDown_1;
             btnLinkShow.Click += btnLinkShow_Click_1;
             btnLeftMenuShow.Click += btnLeftMenuShow_Click_1;
             notificationcount1.MouseLeftButtonDown += notificationcount_MouseLeftButtonDown_1;
@@ -597,17 +598,52 @@ namespace zenteVo
             Finish.Click += Finish_Click_1;
             Backitem1.Click += Backitem1_Click_1;
 
+            tempresult.MouseLeftButtonDown += tempresult_MouseLeftButtonDown_1;
+            cacheresult.PreviewMouseLeftButtonDown += cacheresult_PreviewMouseLeftButtonDown_1;
+            searchresult.PreviewMouseLeftButtonDown += searchresult_PreviewMouseLeftButtonDown_1;
+            logresult.PreviewMouseLeftButtonDown += logresult_PreviewMouseLeftButtonDown_1;
+            Prefetchresult.PreviewMouseLeftButtonDown += Prefetchresult_PreviewMouseLeftButtonDown_1;
+            recentresult.PreviewMouseLeftButtonDown += recentresult_PreviewMouseLeftButtonDown_1;
+            errorresult.PreviewMouseLeftButtonDown += errorresult_PreviewMouseLeftButtonDown_1;
+            thumbnialresult.PreviewMouseLeftButtonDown += thumbnialresult_PreviewMouseLeftButtonDown_1;
+            tempresult1.PreviewMouseLeftButtonDown += tempresult1_PreviewMouseLeftButtonDown_1;
+            cacheresult1.PreviewMouseLeftButtonDown += cacheresult1_PreviewMouseLeftButtonDown_1;
+            searchresult1.PreviewMouseLeftButtonDown += searchresult1_PreviewMouseLeftButtonDown_1;
+            logresult1.PreviewMouseLeftButtonDown += logresult1_PreviewMouseLeftButtonDown_1;
+            Prefetchresult1.PreviewMouseLeftButtonDown += Prefetchresult1_PreviewMouseLeftButtonDown_1;
+            recentresult1.PreviewMouseLeftButtonDown += recentresult1_PreviewMouseLeftButtonDown_1;
+            errorresult1.PreviewMouseLeftButtonDown += errorresult1_PreviewMouseLeftButtonDown_1;
+            thumbnialresult1.PreviewMouseLeftButtonDown += thumbnialresult1_PreviewMouseLeftButtonDown_1;
+
             AllStop.Click += stopAll_Click_1;
             Chromeskip.Click += Chromeskip_Click_1;
             Explorerskip.Click += stopbuttoninternet_Click_1;
             Firefoxskip.Click += stopbuttonMozilla_Click_1;
             Operaskip.Click += stopbuttonopera_Click_1;
 
+            Chromeresult.PreviewMouseLeftButtonDown += Chromeresult_PreviewMouseLeftButtonDown_1;
+            Explorerresult.PreviewMouseLeftButtonDown += Explorerresult_PreviewMouseLeftButtonDown_1;
+            Firefoxresult.PreviewMouseLeftButtonDown += Firefoxresult_PreviewMouseLeftButtonDown_1;
+            Operaresult.PreviewMouseLeftButtonDown += Operaresult_PreviewMouseLeftButtonDown_1;
+
             BrowserBack.Click += BrowserBack_Click_1;
             BrowserFix.Click += BrowserFix_Click_1;
             backbrowserbtn.Click += backbrowserbtn_Click_1;
             BrowserCleenStop.Click += BrowserCleenStop_Click_1;
             BrowserFinish.Click += BrowserFinish_Click_1;
+
+            btnEdit.PreviewMouseLeftButtonDown += btnEdit_PreviewMouseLeftButtonDown;
+            btnsave.PreviewMouseLeftButtonDown += btnsave_PreviewMouseLeftButtonDown;
+            btnBack.PreviewMouseLeftButtonDown += btnBack_PreviewMouseLeftButtonDown;
+            uc.PreviewMouseLeftButtonDown += uc_PreviewMouseLeftButtonDown;
+            uc4.PreviewMouseLeftButtonDown += uc4_PreviewMouseLeftButtonDown;
+            uc1.PreviewMouseLeftButtonDown += uc1_PreviewMouseLeftButtonDown;
+            uc2.PreviewMouseLeftButtonDown += uc2_PreviewMouseLeftButtonDown;
+            uc3.PreviewMouseLeftButtonDown += uc3_PreviewMouseLeftButtonDown;
+            uc5.PreviewMouseLeftButtonDown += uc5_PreviewMouseLeftButtonDown;
+            uc6.PreviewMouseLeftButtonDown += uc6_PreviewMouseLeftButtonDown;
+            pro1.PreviewMouseLeftButtonDown += pro1_PreviewMouseLeftButtonDown;
+            pro2.PreviewMouseLeftButtonDown += pro2_PreviewMouseLeftButtonDown;
 
             startup.Checked += trayicon_Checked_1;
             startup.Unchecked += trayicon_Unchecked_1;
@@ -661,6 +697,22 @@ namespace zenteVo
             cheLogFile1811.Unchecked += cheLogFile1811_Unchecked_1;
 
             leftnoticlose.MouseLeftButtonDown += leftnoticlose_MouseLeftButtonDown_1;
+
+            // Each notice in listbox1 is a TodoItem: its title, its message and a download button
+            // whose Tag holds the notice's Link for download_Click_1.
+            var noticeRow = new FrameworkElementFactory(typeof(StackPanel));
+            var noticeTitle = new FrameworkElementFactory(typeof(TextBlock));
+            noticeTitle.SetBinding(TextBlock.TextProperty, new System.Windows.Data.Binding("Title"));
+            noticeRow.AppendChild(noticeTitle);
+            var noticeMessage = new FrameworkElementFactory(typeof(TextBlock));
+            noticeMessage.SetBinding(TextBlock.TextProperty, new System.Windows.Data.Binding("Message"));
+            noticeRow.AppendChild(noticeMessage);
+            var download = new FrameworkElementFactory(typeof(Button));
+            download.SetBinding(FrameworkElement.TagProperty, new System.Windows.Data.Binding("Link"));
+            download.SetValue(ContentControl.ContentProperty, "Download");
+            download.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(download_Click_1));
+            noticeRow.AppendChild(download);
+            listbox1.ItemTemplate = new DataTemplate { VisualTree = noticeRow };
 
             browercloseCancel.Click += Browsercleencancel_Click_1;
             Browserclean.Click += Browserclean_Click_1;
