@@ -1,0 +1,59 @@
+// Stand-in for ExtendedWindowsControls.ExtendedNotifyIcon (outside library, served by no registry):
+// a tray NotifyIcon that raises MouseMove while the cursor moves over the icon and MouseLeave once
+// the cursor has left the icon, until StopMouseLeaveEventFromFiring is called.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ExtendedWindowsControls
+{
+    public class ExtendedNotifyIcon
+    {
+        public NotifyIcon targetNotifyIcon;
+        public event Action MouseMove;
+        public event Action MouseLeave;
+
+        // The shell reports moves over the icon but not leaving it, so the cursor is polled.
+        private readonly Timer leaveTimer = new Timer();
+        private Point lastMovePosition;
+
+        public ExtendedNotifyIcon()
+        {
+            targetNotifyIcon = new NotifyIcon();
+            targetNotifyIcon.Visible = true;
+            targetNotifyIcon.MouseMove += targetNotifyIcon_MouseMove;
+            leaveTimer.Interval = 100;
+            leaveTimer.Tick += leaveTimer_Tick;
+        }
+
+        private void targetNotifyIcon_MouseMove(object sender, MouseEventArgs e)
+        {
+            lastMovePosition = Cursor.Position;
+            leaveTimer.Start();
+            MouseMove?.Invoke();
+        }
+
+        private void leaveTimer_Tick(object sender, EventArgs e)
+        {
+            // The cursor counts as gone once it is farther from the last move over the icon than half an icon.
+            Size half = new Size(SystemInformation.SmallIconSize.Width / 2, SystemInformation.SmallIconSize.Height / 2);
+            Rectangle iconArea = new Rectangle(lastMovePosition - half, SystemInformation.SmallIconSize);
+            if (!iconArea.Contains(Cursor.Position))
+            {
+                leaveTimer.Stop();
+                MouseLeave?.Invoke();
+            }
+        }
+
+        public void StopMouseLeaveEventFromFiring()
+        {
+            leaveTimer.Stop();
+        }
+
+        public void Dispose()
+        {
+            leaveTimer.Dispose();
+            targetNotifyIcon.Dispose();
+        }
+    }
+}
