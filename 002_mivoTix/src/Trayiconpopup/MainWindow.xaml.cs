@@ -239,7 +239,7 @@ public void closetrayapp1()
                     if (!string.IsNullOrEmpty(proc.ProcessName))
                     {
                         string values = proc.ProcessName.ToString();
-                        if (values == "soldavio Computer Optimizer")
+                        if (values == "soldavio BravoNo")
                         {
                             
                             try
@@ -269,9 +269,7 @@ public void closetrayapp1()
                     if (!string.IsNullOrEmpty(proc.ProcessName))
                     {
                         string values = proc.ProcessName.ToString();
-                        // This name has two spaces between "Computer" and "Optimizer", so it
-                        // matches a different process name than closetrayapp1.
-                        if (values == "soldavio Computer  Optimizer")
+                        if (values == "soldavio BravoNo")
                         {
 
                             try
@@ -450,7 +448,7 @@ public void closetrayapp1()
                     {
 
                         string valuesa = proc.ProcessName.ToString();
-                        if (valuesa == "soldavio Computer Optimizer")
+                        if (valuesa == "soldavio BravoNo")
                         {
                             found = 1;
 

@@ -84,7 +84,7 @@ namespace mivoTix
                     if (!string.IsNullOrEmpty(process.ProcessName))
                     {
                         string ab = process.ProcessName.ToString();
-                        if (ab == "soldavio Computer Optimizer")
+                        if (ab == "soldavio BravoNo")
                         {
                             apprun = 1;
                         }

@@ -189,7 +189,7 @@ namespace mivoTix
                     {
                         string ab = process.ProcessName.ToString();
                         //App running 
-                        if (ab == "soldavio Computer Optimizer")
+                        if (ab == "soldavio BravoNo")
                         {
                             apprun = 1;
                         }
