@@ -272,7 +272,7 @@ namespace zenteVo
             {
                 DateTime thisday = default(DateTime);
                 thisday = DateTime.Now;
-                String thishour = DateTime.Now.ToString("hh");
+                String thishour = DateTime.Now.ToString("HH");
                 String thisminute = DateTime.Now.ToString("mm");
                 String thissecond = DateTime.Now.ToString("ss");
                 // Convert this to Int to use in Time Control

@@ -262,8 +262,8 @@ namespace zenteVo
 
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(Chrometotmb.Text);
             double J = y + Q;
@@ -687,8 +687,8 @@ namespace zenteVo
             }
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(InternetExtotmb.Text);
             double J = y + Q;
@@ -854,8 +854,8 @@ namespace zenteVo
             }
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(Firefoxtotmb.Text);
             double J = y + Q;
@@ -1135,8 +1135,8 @@ namespace zenteVo
         {
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(Operatotmb.Text);
             double J = y + Q;
@@ -1269,7 +1269,7 @@ namespace zenteVo
 
                 String TrialExpireDate = key2.GetValue("Expire").ToString();
                 String TimeOnComputer = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime ExpireDate = DateTime.ParseExact(TrialExpireDate, "dd-MM-yyyy", null);
+                DateTime ExpireDate = DateTime.ParseExact(TrialExpireDate, "dd/MM/yyyy", null);
                 DateTime TodayDate = DateTime.ParseExact(TimeOnComputer, "dd-MM-yyyy", null);
                 TimeSpan span = ExpireDate - TodayDate;
                 string days = span.TotalDays.ToString();
@@ -1344,7 +1344,7 @@ namespace zenteVo
                 String FTDA = key2.GetValue("Expire").ToString();
                 String ODT = DateTime.Now.ToString("dd-MM-yyyy");
                 DateTime ND = DateTime.ParseExact(ODT, "dd-MM-yyyy", null);
-                DateTime EDT = DateTime.ParseExact(FTDA, "dd-MM-yyyy", null);
+                DateTime EDT = DateTime.ParseExact(FTDA, "dd/MM/yyyy", null);
                 TimeSpan span = EDT - ND;
                 string days = span.TotalDays.ToString();
                 int sd = int.Parse(days);
@@ -1712,8 +1712,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             int FF = Convert.ToInt32(length) + int.Parse(Chrometotmb1.Text);
             Chrometotmb1.Text = FF.ToString();
             string hhh = file;
@@ -1864,8 +1864,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             int FF = Convert.ToInt32(length) + int.Parse(InternetExtotmb12.Text);
             InternetExtotmb12.Text = FF.ToString();
             string hhh = file;
@@ -2042,8 +2042,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             int FF = Convert.ToInt32(length) + int.Parse(Firefoxtotmb12.Text);
             Firefoxtotmb12.Text = FF.ToString();
             string hhh = file;
@@ -2341,8 +2341,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             int FF = Convert.ToInt32(length) + int.Parse(Operatotmb12.Text);
             Operatotmb12.Text = FF.ToString();
             string hhh = file;

@@ -1626,7 +1626,7 @@ namespace zenteVo
             {
                 string b = rk1.GetValue("Expire").ToString();
                 string todaysdate = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime date1 = DateTime.ParseExact(b, "dd-MM-yyyy", null);
+                DateTime date1 = DateTime.ParseExact(b, "dd/MM/yyyy", null);
                 DateTime date2 = DateTime.ParseExact(todaysdate, "dd-MM-yyyy", null);
                 TimeSpan timediff = date1 - date2;
                 string c = timediff.TotalDays.ToString();
@@ -1659,7 +1659,7 @@ namespace zenteVo
                 string b = rk1.GetValue("Expire").ToString();
                 string todaysdate = DateTime.Now.ToString("dd-MM-yyyy");
                 DateTime date1 = DateTime.ParseExact(todaysdate, "dd-MM-yyyy", null);
-                DateTime date2 = DateTime.ParseExact(b, "dd-MM-yyyy", null);
+                DateTime date2 = DateTime.ParseExact(b, "dd/MM/yyyy", null);
                 TimeSpan timediff = date2 - date1;
                 string c = timediff.TotalDays.ToString();
                 int c1 = Int32.Parse(c);
@@ -2452,7 +2452,6 @@ namespace zenteVo
             string fileDirectory = Path.GetDirectoryName(file);
             string newfile = Path.GetFileName(file);
             double filesize = size;
-            Prefetchtotmb1.Text = "0"; Prefetchtotmb1.Text = filesize.ToString();
 
             string ss = file;
 
@@ -2472,11 +2471,11 @@ namespace zenteVo
                 double v1 = Convert.ToDouble(Prefetchtotmb1.Text);
                 double Size1 = (siz + v1);
                 Prefetchtotmb1.Text = Size1.ToString();
-                recenti.Content = "Space Released";
+                Prefetchi.Content = "Space Released";
                 double Size2 = Convert.ToDouble(Size1);
                 Prefetchfilemb.Text = ToFileSize(Size2).ToString();
                 Prefetchfilemb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));
-                irecent.Content = "Fixed File";
+                iPrefetch.Content = "Fixed File";
                 int filecou = Int32.Parse(Prefetchfilecount.Text) + 1;
                 Prefetchfilecount.Text = filecou.ToString();
                 Prefetchfilecount.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));
@@ -2606,11 +2605,11 @@ namespace zenteVo
             else
             {
                 tempfilelistbox3.Items.Add(ss);
-                recenti.Content = "Space Released";
+                Browseri.Content = "Space Released";
                 double Size2 = Convert.ToDouble(Browsertotmb1.Text);
                 Browserfilemb.Text = ToFileSize(Size2).ToString();
                 Browserfilemb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));
-                irecent.Content = "Fixed File";
+                iBrowser.Content = "Fixed File";
                 int filecou = Int32.Parse(Browserfilecount.Text) + 1;
                 Browserfilecount.Text = filecou.ToString();
                 Browserfilecount.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));
@@ -2649,11 +2648,11 @@ namespace zenteVo
             else
             {
                 tempfilelistbox3.Items.Add(ss);
-                recenti.Content = "Space Released";
+                Browseri.Content = "Space Released";
                 double Size2 = Convert.ToDouble(Browsertotmb1.Text);
                 Browserfilemb.Text = ToFileSize(Size2).ToString();
                 Browserfilemb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));
-                irecent.Content = "Fixed File";
+                iBrowser.Content = "Fixed File";
                 int filecou = Int32.Parse(Browserfilecount.Text) + 1;
                 Browserfilecount.Text = filecou.ToString();
                 Browserfilecount.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));
@@ -2878,11 +2877,11 @@ namespace zenteVo
             else
             {
                 tempfilelistbox3.Items.Add(ss);
-                recenti.Content = "Space Released";
+                Browseri.Content = "Space Released";
                 double Size2 = Convert.ToDouble(Browsertotmb1.Text);
                 Browserfilemb.Text = ToFileSize(Size2).ToString();
                 Browserfilemb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));
-                irecent.Content = "Fixed File";
+                iBrowser.Content = "Fixed File";
                 int filecou = Int32.Parse(Browserfilecount.Text) + 1;
                 Browserfilecount.Text = filecou.ToString();
                 Browserfilecount.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));
@@ -3037,11 +3036,11 @@ namespace zenteVo
             else
             {
                 tempfilelistbox3.Items.Add(ss);
-                recenti.Content = "Space Released";
+                Browseri.Content = "Space Released";
                 double Size2 = Convert.ToDouble(Browsertotmb1.Text);
                 Browserfilemb.Text = ToFileSize(Size2).ToString();
                 Browserfilemb.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));
-                irecent.Content = "Fixed File";
+                iBrowser.Content = "Fixed File";
                 int filecou = Int32.Parse(Browserfilecount.Text) + 1;
                 Browserfilecount.Text = filecou.ToString();
                 Browserfilecount.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#25EC11"));

@@ -255,7 +255,7 @@ namespace zenteVo
                     string s2 = DateTime.Now.ToString("dd-MM-yyyy");
                     // Both dates go through the same day-only format, so today's time of day is
                     // dropped and the difference is a whole number of days.
-                    DateTime dateTime1 = DateTime.ParseExact(value, "dd-MM-yyyy", (IFormatProvider)null);
+                    DateTime dateTime1 = DateTime.ParseExact(value, "dd/MM/yyyy", (IFormatProvider)null);
                     DateTime dateTime2 = DateTime.ParseExact(s2, "dd-MM-yyyy", (IFormatProvider)null);
                     TimeSpan timeSpan = dateTime1 - dateTime2;
                     string blah = timeSpan.TotalDays.ToString();
@@ -331,7 +331,7 @@ namespace zenteVo
                     string value = path.GetValue("Expire").ToString();
                     string y = DateTime.Now.ToString("dd-MM-yyyy");
                     DateTime datecurrent = DateTime.ParseExact(y, "dd-MM-yyyy", (IFormatProvider)null);
-                    DateTime dateProductKey = DateTime.ParseExact(value, "dd-MM-yyyy", (IFormatProvider)null);
+                    DateTime dateProductKey = DateTime.ParseExact(value, "dd/MM/yyyy", (IFormatProvider)null);
                     TimeSpan timeSpan = dateProductKey - datecurrent;
 
                     string blah = timeSpan.TotalDays.ToString();
@@ -433,7 +433,7 @@ namespace zenteVo
             {
                 string value = path.GetValue("Expire").ToString();
                 string s2 = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime dateTime1 = DateTime.ParseExact(value, "dd-MM-yyyy", (IFormatProvider)null);
+                DateTime dateTime1 = DateTime.ParseExact(value, "dd/MM/yyyy", (IFormatProvider)null);
                 DateTime dateTime2 = DateTime.ParseExact(s2, "dd-MM-yyyy", (IFormatProvider)null);
                 TimeSpan timeSpan = dateTime1 - dateTime2;
                 string blah = timeSpan.TotalDays.ToString();
@@ -478,7 +478,7 @@ namespace zenteVo
                 string value = path.GetValue("Expire").ToString();
                 string y = DateTime.Now.ToString("dd-MM-yyyy");
                 DateTime datecurrent = DateTime.ParseExact(y, "dd-MM-yyyy", (IFormatProvider)null);
-                DateTime dateProductKey = DateTime.ParseExact(value, "dd-MM-yyyy", (IFormatProvider)null);
+                DateTime dateProductKey = DateTime.ParseExact(value, "dd/MM/yyyy", (IFormatProvider)null);
                 TimeSpan timeSpan = dateProductKey - datecurrent;
 
                 string blah = timeSpan.TotalDays.ToString();

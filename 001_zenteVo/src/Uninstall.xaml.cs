@@ -146,11 +146,11 @@ namespace zenteVo
             if (condition == "Trial")
             {
  var expvaldate = (key2.GetValue("Expire").ToString());
-            // Today is formatted and parsed back with the same pattern as Expire, dropping the
+            // Today is formatted and parsed back with a date-only pattern, dropping the
             // time of day so the difference is whole days. Example: expiry three days ahead gives
             // TotalDays 3.
             var curdate = DateTime.Now.ToString("dd-MM-yyyy");
-            var expdate = DateTime.ParseExact(expvaldate, "dd-MM-yyyy", null);
+            var expdate = DateTime.ParseExact(expvaldate, "dd/MM/yyyy", null);
             var todaydate = DateTime.ParseExact(curdate, "dd-MM-yyyy", null);
             TimeSpan t = (expdate - todaydate);
             string day = (t.TotalDays).ToString();
@@ -249,7 +249,7 @@ namespace zenteVo
                 var expvaldate = (key2.GetValue("Expire").ToString());
                 var curdate = DateTime.Now.ToString("dd-MM-yyyy");
                 var todaydate = DateTime.ParseExact(curdate, "dd-MM-yyyy", null);
-                var expdate = DateTime.ParseExact(expvaldate, "dd-MM-yyyy", null);              
+                var expdate = DateTime.ParseExact(expvaldate, "dd/MM/yyyy", null);              
                 TimeSpan t = (expdate - todaydate);
                 string day = (t.TotalDays).ToString();
 

@@ -114,7 +114,7 @@ namespace zenteVo
                 var se = uk1.GetValue("Expire");
                 string date = se.ToString();
                 var caption = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime da1 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da1 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
                 DateTime da2 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
                 var total = da1 - da2;
                 var tot = total.TotalDays.ToString();
@@ -136,7 +136,7 @@ namespace zenteVo
                
                 DateTime da1 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
               
-                DateTime da2 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da2 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
               
                 var total = da2 - da1 ;
                 
@@ -299,7 +299,7 @@ namespace zenteVo
                 var se = uk1.GetValue("Expire");
                 string date = se.ToString();
                 var caption = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime da1 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da1 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
                 DateTime da2 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
                 var total = da1 - da2;
                 var tot = total.TotalDays.ToString();
@@ -340,7 +340,7 @@ namespace zenteVo
 
                 DateTime da1 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
 
-                DateTime da2 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da2 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
 
                 var total = da2 - da1;
 
@@ -436,7 +436,7 @@ namespace zenteVo
                     var se = uk1.GetValue("Expire");
                     string date = se.ToString();
                     var caption = DateTime.Now.ToString("dd-MM-yyyy");
-                    DateTime da1 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                    DateTime da1 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
                     DateTime da2 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
                     var total = da1 - da2;
                     var tot = total.TotalDays.ToString();
@@ -458,7 +458,7 @@ namespace zenteVo
 
                     DateTime da1 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
 
-                    DateTime da2 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                    DateTime da2 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
 
                     var total = da2 - da1;
 
@@ -528,7 +528,7 @@ namespace zenteVo
                 var se = uk1.GetValue("Expire");
                 string date = se.ToString();
                 var caption = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime da1 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da1 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
                 DateTime da2 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
                 var total = da1 - da2;
                 var tot = total.TotalDays.ToString();
@@ -550,7 +550,7 @@ namespace zenteVo
 
                 DateTime da1 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
 
-                DateTime da2 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da2 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
 
                 var total = da2 - da1;
 

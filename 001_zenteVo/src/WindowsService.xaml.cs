@@ -101,7 +101,7 @@ namespace zenteVo
             {
                 string expire = getcondition.GetValue("Expire").ToString();
                 string currentdatetime = System.DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime exdatetime = DateTime.ParseExact(expire, "dd-MM-yyyy", null);
+                DateTime exdatetime = DateTime.ParseExact(expire, "dd/MM/yyyy", null);
                 DateTime cdatetime = DateTime.ParseExact(currentdatetime, "dd-MM-yyyy", null);
                 TimeSpan t = exdatetime - cdatetime;
 
@@ -156,7 +156,7 @@ namespace zenteVo
                 string expire = getcondition.GetValue("Expire").ToString();
                 string currentdatetime = System.DateTime.Now.ToString("dd-MM-yyyy");
                 DateTime cdatetime = DateTime.ParseExact(currentdatetime, "dd-MM-yyyy", null);
-                DateTime exdatetime = DateTime.ParseExact(expire, "dd-MM-yyyy", null);
+                DateTime exdatetime = DateTime.ParseExact(expire, "dd/MM/yyyy", null);
                 TimeSpan t = exdatetime - cdatetime;
                 string Dayscondiguration = t.TotalDays.ToString();
                 int remainingdays = int.Parse(Dayscondiguration);

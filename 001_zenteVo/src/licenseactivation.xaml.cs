@@ -42,7 +42,7 @@ namespace zenteVo
                 string currentdate = DateTime.Now.ToString("dd-MM-yyyy");
                 string end_date = regedits.GetValue("Expire").ToString();
                 DateTime date1 = DateTime.ParseExact(currentdate, "dd-MM-yyyy", null);
-                DateTime date2 = DateTime.ParseExact(end_date, "dd-MM-yyyy", null);
+                DateTime date2 = DateTime.ParseExact(end_date, "dd/MM/yyyy", null);
                 TimeSpan difference = date2 - date1;
                 string Finaldate = difference.TotalDays.ToString();
                 int Datecount = int.Parse(Finaldate);

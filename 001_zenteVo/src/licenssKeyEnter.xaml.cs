@@ -339,9 +339,9 @@ namespace zenteVo
             }
             RegistryKey keys = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Soldavio\\Protection");
             String today, todayday;
-            today = DateTime.Now.ToString("dd-MM-yyyy");
+            today = DateTime.Now.ToString("dd/MM/yyyy");
 
-            todayday = DateTime.Now.AddDays(day).ToString("dd-MM-yyyy");
+            todayday = DateTime.Now.AddDays(day).ToString("dd/MM/yyyy");
             keys.SetValue("Condition", status);
             keys.SetValue("Install", today);
             keys.SetValue("Expire", todayday);
