@@ -835,7 +835,7 @@ namespace zenteVo
                         reg1.SetValue("refreshValuse", 1);
                     }
                     // The protection view is rebuilt so it picks up the reloaded language.
-                    Protect paht = new Protect();
+                    Home paht = new Home();
                     mainload.Children.Clear();
                     mainload.Children.Add(paht);
                 }

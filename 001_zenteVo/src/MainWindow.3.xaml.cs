@@ -295,7 +295,7 @@ namespace zenteVo
             var sb4 = this.Resources["Optimizehide"] as Storyboard;
 
             sb4.Begin();
-            Protect panel = new Protect();
+            Home panel = new Home();
             mainload.Children.Clear();
             mainload.Children.Add(panel);
         }
