@@ -647,6 +647,22 @@ namespace zenteVo
         }
 
         /// <summary>
+        /// Closes the side menu that "opensidemenu" opened, as its menu items do.
+        /// </summary>
+        private void leftmenuclose_MouseLeftButtonDown_1(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                Storyboard CloseSidemenu = Resources["CloseSidemenu"] as Storyboard;
+                CloseSidemenu.Begin();
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
         /// Closes the notification panel that "opensideNoti" opened ("CloseSideNoti" is its
         /// reverse, as "CloseSidemenu" is for the side menu) and marks the listed notices read.
         /// </summary>

@@ -632,6 +632,7 @@ namespace zenteVo
             BrowserCleenStop.Click += BrowserCleenStop_Click_1;
             BrowserFinish.Click += BrowserFinish_Click_1;
 
+            leftmenuclose.MouseLeftButtonDown += leftmenuclose_MouseLeftButtonDown_1;
             btnEdit.PreviewMouseLeftButtonDown += btnEdit_PreviewMouseLeftButtonDown;
             btnsave.PreviewMouseLeftButtonDown += btnsave_PreviewMouseLeftButtonDown;
             btnBack.PreviewMouseLeftButtonDown += btnBack_PreviewMouseLeftButtonDown;
