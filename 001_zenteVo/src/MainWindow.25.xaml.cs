@@ -84,11 +84,11 @@ namespace zenteVo
         private Storyboard IconStoryboard(UIElement icon, double scale)
         {
             Storyboard storyboard = new Storyboard();
-            foreach (string axis in new string[] { "ScaleX", "ScaleY" })
+            foreach (DependencyProperty axis in new DependencyProperty[] { ScaleTransform.ScaleXProperty, ScaleTransform.ScaleYProperty })
             {
                 DoubleAnimation animation = new DoubleAnimation(scale, TimeSpan.FromSeconds(0.2));
                 Storyboard.SetTarget(animation, icon);
-                Storyboard.SetTargetProperty(animation, new PropertyPath("(UIElement.RenderTransform).(ScaleTransform." + axis + ")"));
+                Storyboard.SetTargetProperty(animation, new PropertyPath("(0).(1)", UIElement.RenderTransformProperty, axis));
                 storyboard.Children.Add(animation);
             }
             return storyboard;
