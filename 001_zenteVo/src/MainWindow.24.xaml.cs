@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows;
@@ -331,15 +332,33 @@ namespace zenteVo
         }
 
         /// <summary>
-        /// Reloads the notification list: the list is emptied and the notification pass runs
-        /// again, so the badge and list show the rows still unread.
+        /// Reloads the notification badge and list from the Unread rows of the local notification
+        /// table, as the start-up pass does after fetching.
         /// </summary>
         private void notification()
         {
-            listbox1.Items.Clear();
-            BackgroundWorker notificationwork = new BackgroundWorker();
-            notificationwork.DoWork += Notificationwoprk1_DoWork;
-            notificationwork.RunWorkerAsync();
+            try
+            {
+                listbox1.Items.Clear();
+                int k = 0;
+                SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=C:\\Windows\\Soldavio\\Database.sqlite;Version=3;New=True;Compress=True;");
+                sqlite_conn.Open();
+                SQLiteCommand cmd = new SQLiteCommand("SELECT Title,Message,Url FROM Notification where Status=@Status", sqlite_conn);
+                cmd.Parameters.AddWithValue("@Status", "Unread");
+                SQLiteDataReader dataReader = cmd.ExecuteReader();
+                while (dataReader.Read())
+                {
+                    k++;
+                    UpdateMyDelegateLabel212((string)dataReader["Title"], (string)dataReader["Message"], (string)dataReader["Url"], k, 1);
+                }
+                dataReader.Close();
+                sqlite_conn.Close();
+                if (k == 0)
+                {
+                    UpdateMyDelegateLabel212("0", "0", "0", 0, 0);
+                }
+            }
+            catch { }
         }
         #endregion
 
@@ -439,8 +458,7 @@ namespace zenteVo
             rk.SetValue("ScanTime1", DateTime.Now.AddHours(1));
             rk.Close();
 
-            string[] files = (string[])logfilelist.Dispatcher.Invoke(new Func<string[]>(
-                () => logfilelist.Items.Cast<object>().Select(item => item.ToString()).ToArray()));
+            string[] files = logfilelist.Dispatcher.Invoke(() => logfilelist.Items.Cast<object>().Select(item => item.ToString()).ToArray());
             DBCON log = new DBCON();
             log.Path = @"C:\Windows\Soldavio\Logfile\" + DateTime.Now.ToString("dd-MM-yyyy-HH-mm-ss") + ".text";
             foreach (string file in files)
