@@ -14,7 +14,6 @@ using System.Net;
 using System.IO;
 using System.Data.SQLite;
 using zenteVo;
-using zenteVo.proto;
 using zenteVo.SetupScreens;
 using zenteVo.Class;
 using Microsoft.Win32;

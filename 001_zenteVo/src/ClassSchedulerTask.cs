@@ -2,7 +2,7 @@ using System;
 using Microsoft.Win32.TaskScheduler;
 using System.Linq;
 
-namespace zenteVo
+namespace zenteVo.Class
 {
     public class ClassSchedulerTask
     {

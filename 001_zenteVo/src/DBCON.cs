@@ -19,7 +19,7 @@ namespace zenteVo
         }
 
         //insert data in txt
-        public bool InsertEntrie(string name, string list)
+        public bool InsertEntrie(string name, params string[] list)
         {
             this.CreateConfigFile();
 
@@ -28,7 +28,7 @@ namespace zenteVo
                 fs = new System.IO.FileStream(this.data_path, System.IO.FileMode.Append);
                 sw = new System.IO.StreamWriter(fs);
 
-                sw.WriteLine(name + "\r\n" + list);
+                sw.WriteLine(name + "\r\n" + string.Join("\r\n", list));
 
                 sw.Close();
                 fs.Close();

@@ -12,7 +12,6 @@ using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.Windows;
 using System.Windows.Controls;
-using zenteVo.Properties;
 
 namespace zenteVo
 {

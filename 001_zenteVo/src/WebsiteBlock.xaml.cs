@@ -13,7 +13,6 @@ using System.Data;
 using System.Management;
 using System.ServiceProcess;
 using System.IO.Compression;
-using ICSharpCode.SharpZipLib.Zip;
 
 using System.Data.SQLite;
 
