@@ -260,8 +260,8 @@ namespace zenteVo
 
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(Chrometotmb.Text);
             double J = y + Q;
@@ -685,8 +685,8 @@ namespace zenteVo
             }
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(InternetExtotmb.Text);
             double J = y + Q;
@@ -852,8 +852,8 @@ namespace zenteVo
             }
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(Firefoxtotmb.Text);
             double J = y + Q;
@@ -1133,8 +1133,8 @@ namespace zenteVo
         {
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(Operatotmb.Text);
             double J = y + Q;
@@ -1267,7 +1267,7 @@ namespace zenteVo
 
                 String TrialExpireDate = key2.GetValue("Expire").ToString();
                 String TimeOnComputer = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime ExpireDate = DateTime.ParseExact(TrialExpireDate, "dd-MM-yyyy", null);
+                DateTime ExpireDate = DateTime.ParseExact(TrialExpireDate, "dd/MM/yyyy", null);
                 DateTime TodayDate = DateTime.ParseExact(TimeOnComputer, "dd-MM-yyyy", null);
                 TimeSpan span = ExpireDate - TodayDate;
                 string days = span.TotalDays.ToString();
@@ -1342,7 +1342,7 @@ namespace zenteVo
                 String FTDA = key2.GetValue("Expire").ToString();
                 String ODT = DateTime.Now.ToString("dd-MM-yyyy");
                 DateTime ND = DateTime.ParseExact(ODT, "dd-MM-yyyy", null);
-                DateTime EDT = DateTime.ParseExact(FTDA, "dd-MM-yyyy", null);
+                DateTime EDT = DateTime.ParseExact(FTDA, "dd/MM/yyyy", null);
                 TimeSpan span = EDT - ND;
                 string days = span.TotalDays.ToString();
                 int sd = int.Parse(days);
@@ -1710,8 +1710,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             int FF = Convert.ToInt32(length) + int.Parse(Chrometotmb1.Text);
             Chrometotmb1.Text = FF.ToString();
             string hhh = file;
@@ -1862,8 +1862,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             int FF = Convert.ToInt32(length) + int.Parse(InternetExtotmb12.Text);
             InternetExtotmb12.Text = FF.ToString();
             string hhh = file;
@@ -2040,8 +2040,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             int FF = Convert.ToInt32(length) + int.Parse(Firefoxtotmb12.Text);
             Firefoxtotmb12.Text = FF.ToString();
             string hhh = file;
@@ -2339,8 +2339,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the length of the string.
-            var length = originalString.Length;
+            // Get the size of the file in bytes.
+            var length = new FileInfo(file).Length;
             int FF = Convert.ToInt32(length) + int.Parse(Operatotmb12.Text);
             Operatotmb12.Text = FF.ToString();
             string hhh = file;

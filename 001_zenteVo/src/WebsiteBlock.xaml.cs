@@ -113,7 +113,7 @@ namespace zenteVo
                 var se = uk1.GetValue("Expire");
                 string date = se.ToString();
                 var caption = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime da1 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da1 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
                 DateTime da2 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
                 var total = da1 - da2;
                 var tot = total.TotalDays.ToString();
@@ -135,7 +135,7 @@ namespace zenteVo
                
                 DateTime da1 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
               
-                DateTime da2 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da2 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
               
                 var total = da2 - da1 ;
                 
@@ -298,7 +298,7 @@ namespace zenteVo
                 var se = uk1.GetValue("Expire");
                 string date = se.ToString();
                 var caption = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime da1 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da1 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
                 DateTime da2 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
                 var total = da1 - da2;
                 var tot = total.TotalDays.ToString();
@@ -339,7 +339,7 @@ namespace zenteVo
 
                 DateTime da1 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
 
-                DateTime da2 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da2 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
 
                 var total = da2 - da1;
 
@@ -435,7 +435,7 @@ namespace zenteVo
                     var se = uk1.GetValue("Expire");
                     string date = se.ToString();
                     var caption = DateTime.Now.ToString("dd-MM-yyyy");
-                    DateTime da1 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                    DateTime da1 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
                     DateTime da2 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
                     var total = da1 - da2;
                     var tot = total.TotalDays.ToString();
@@ -457,7 +457,7 @@ namespace zenteVo
 
                     DateTime da1 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
 
-                    DateTime da2 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                    DateTime da2 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
 
                     var total = da2 - da1;
 
@@ -527,7 +527,7 @@ namespace zenteVo
                 var se = uk1.GetValue("Expire");
                 string date = se.ToString();
                 var caption = DateTime.Now.ToString("dd-MM-yyyy");
-                DateTime da1 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da1 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
                 DateTime da2 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
                 var total = da1 - da2;
                 var tot = total.TotalDays.ToString();
@@ -549,7 +549,7 @@ namespace zenteVo
 
                 DateTime da1 = DateTime.ParseExact(caption, "dd-MM-yyyy", null);
 
-                DateTime da2 = DateTime.ParseExact(date, "dd-MM-yyyy", null);
+                DateTime da2 = DateTime.ParseExact(date, "dd/MM/yyyy", null);
 
                 var total = da2 - da1;
 
