@@ -69,12 +69,12 @@ namespace zenteVo
                         }
                    else
                     {
-                            base.Close();
                             Activationmess istaskwindow = new Activationmess();
                             string name = "Pls. enter valid license key";
                             istaskwindow.MyProperty = name;
                             istaskwindow.Owner = this;
                             istaskwindow.ShowDialog();
+                            base.Close();
 
                     }
                 }
@@ -138,12 +138,12 @@ namespace zenteVo
                     update(serial);
                    Userdetailsupdate(txtkey.Text, plan, planprice,day,txtname.Text,txtemail.Text);
                     this.regeditInsert(day);
-                    base.Close();
                     Activationmess istaskwindow = new Activationmess();
                     string name = "Activated Successful";
                     istaskwindow.MyProperty = name;
                     istaskwindow.Owner = this;
                     istaskwindow.ShowDialog();
+                    base.Close();
 
                 }
                 else
@@ -426,12 +426,12 @@ namespace zenteVo
                             keys.SetValue("Condition", status);
                             keys.SetValue("Install", today);
                             keys.SetValue("Expire", end_date);
-                            base.Close();
                             Activationmess istaskwindow = new Activationmess();
                             string name = "Activated Successful";
                             istaskwindow.MyProperty = name;
                             istaskwindow.Owner = this;
                             istaskwindow.ShowDialog();
+                            base.Close();
                         
                     }
                     }
