@@ -663,15 +663,14 @@ namespace zenteVo
         }
 
         /// <summary>
-        /// Closes the notification panel that "opensideNoti" opened ("CloseSideNoti" is its
-        /// reverse, as "CloseSidemenu" is for the side menu) and marks the listed notices read.
+        /// Hides the notification panel that "opensideNoti" showed and marks the listed notices
+        /// read.
         /// </summary>
         private void leftnoticlose_MouseLeftButtonDown_1(object sender, MouseButtonEventArgs e)
         {
             try
             {
-                Storyboard closesideNoti = Resources["CloseSideNoti"] as Storyboard;
-                closesideNoti.Begin();
+                pnlLeftnoti.Visibility = System.Windows.Visibility.Hidden;
                 notificationupadte();
             }
             catch
