@@ -99,6 +99,7 @@ namespace ixviRo
         private void timer1_Elapsed(object sender, ElapsedEventArgs e)
         {
 
+            if (!System.Threading.Monitor.TryEnter(timer1)) return; // the last tick is still copying
             try
             {
                 String mac_id1;
@@ -291,6 +292,7 @@ namespace ixviRo
                 }
             }
             catch { }
+            finally { System.Threading.Monitor.Exit(timer1); }
 
 
         }
