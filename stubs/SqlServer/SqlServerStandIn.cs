@@ -40,7 +40,7 @@ namespace SqlServerStandIn
         public void Start()
         {
             Directory.CreateDirectory(dataDir);
-            foreach (var sql in Directory.GetFiles(Path.GetDirectoryName(typeof(TdsServer).Assembly.Location), "*.sql"))
+            foreach (var sql in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.sql"))
             {
                 var file = Path.Combine(dataDir, Path.GetFileNameWithoutExtension(sql) + ".sqlite");
                 if (File.Exists(file)) continue;
