@@ -83,7 +83,7 @@ namespace SqlServerStandIn
                     }
                 }
             }
-            catch (IOException) { }
+            catch (Exception) { } // a dropped or malformed connection ends only its own session
             finally { if (db != null) db.Dispose(); }
         }
 
