@@ -1,8 +1,10 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using Xunit;
 using zenteVo;
+using zenteVo.Class;
 
 namespace Tests
 {
@@ -118,6 +120,19 @@ namespace Tests
             Assert.False(ClassValidation.IsValidMailAddress1(""));
             Assert.True(ClassValidation.IsValidMailAddress2("user.name@example.co.uk"));
             Assert.False(ClassValidation.IsValidMailAddress2("user@example"));
+        }
+    }
+
+    public class LicenceRefusalTests
+    {
+        [Fact]
+        public void TheLicenceDatabaseRefusesSoNoUserIsFound()
+        {
+            SqlServerFixture.Ensure();
+            SqlException refused = Assert.Throws<SqlException>(() => ClassCon.Connection().Open());
+            Assert.Contains("AppDatabase", refused.Message);
+            Assert.Equal(0, CheckUser.usertest("user@example.com"));
+            Assert.Equal(0, CheckUser.usertest2("10"));
         }
     }
 }
