@@ -5,7 +5,8 @@ namespace zenteVo
     /// <summary>
     /// Interaction logic for Regclean.xaml
     /// The registry cleaner screen shown in mainload and in Home's gridsub. It holds the
-    /// registry scan panel with the ten registry categories.
+    /// registry scan panel with the ten registry categories, and its scan-progress and help panels,
+    /// which stay hidden: their Start handlers, empty here, would switch to them.
     /// </summary>
     public partial class Regclean : UserControl
     {
