@@ -121,7 +121,7 @@ namespace Trayiconpopup
         private void SetNotifyIcon(string iconPrefix)
         {
             // The icon always comes from logo.ico in the application resources.
-            Stream iconStream = Application.GetResourceStream(new Uri(string.Format(@"pack://application:,,/Images/logo.ico"))).Stream;
+            Stream iconStream = Application.GetResourceStream(new Uri(string.Format(@"pack://application:,,,/Images/logo.ico"))).Stream;
             extendedNotifyIcon.targetNotifyIcon.Icon = new Icon(iconStream);
 
         }
@@ -198,11 +198,11 @@ namespace Trayiconpopup
         {
             if (PinButton.IsChecked == true)
             {
-                PinButtonBG.Source = new BitmapImage(new Uri("pack://application:,,/Images/Pinned.png"));
+                PinButtonBG.Source = new BitmapImage(new Uri("pack://application:,,,/Images/Pinned.png"));
             }
             else
             {
-                PinButtonBG.Source = new BitmapImage(new Uri("pack://application:,,/Images/Un-Pinned.png"));
+                PinButtonBG.Source = new BitmapImage(new Uri("pack://application:,,,/Images/Un-Pinned.png"));
             }
         }
 
