@@ -260,8 +260,8 @@ namespace zenteVo
 
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the size of the file in bytes.
-            var length = new FileInfo(file).Length;
+            // Get the size of the file in bytes (0 once it is gone).
+            var length = File.Exists(file) ? new FileInfo(file).Length : 0;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(Chrometotmb.Text);
             double J = y + Q;
@@ -685,8 +685,8 @@ namespace zenteVo
             }
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the size of the file in bytes.
-            var length = new FileInfo(file).Length;
+            // Get the size of the file in bytes (0 once it is gone).
+            var length = File.Exists(file) ? new FileInfo(file).Length : 0;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(InternetExtotmb.Text);
             double J = y + Q;
@@ -852,8 +852,8 @@ namespace zenteVo
             }
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the size of the file in bytes.
-            var length = new FileInfo(file).Length;
+            // Get the size of the file in bytes (0 once it is gone).
+            var length = File.Exists(file) ? new FileInfo(file).Length : 0;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(Firefoxtotmb.Text);
             double J = y + Q;
@@ -1133,8 +1133,8 @@ namespace zenteVo
         {
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the size of the file in bytes.
-            var length = new FileInfo(file).Length;
+            // Get the size of the file in bytes (0 once it is gone).
+            var length = File.Exists(file) ? new FileInfo(file).Length : 0;
             double y = Convert.ToDouble(length);
             double Q = Convert.ToDouble(Operatotmb.Text);
             double J = y + Q;
@@ -1710,8 +1710,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the size of the file in bytes.
-            var length = new FileInfo(file).Length;
+            // Get the size of the file in bytes (0 once it is gone).
+            var length = File.Exists(file) ? new FileInfo(file).Length : 0;
             int FF = Convert.ToInt32(length) + int.Parse(Chrometotmb1.Text);
             Chrometotmb1.Text = FF.ToString();
             string hhh = file;
@@ -1862,8 +1862,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the size of the file in bytes.
-            var length = new FileInfo(file).Length;
+            // Get the size of the file in bytes (0 once it is gone).
+            var length = File.Exists(file) ? new FileInfo(file).Length : 0;
             int FF = Convert.ToInt32(length) + int.Parse(InternetExtotmb12.Text);
             InternetExtotmb12.Text = FF.ToString();
             string hhh = file;
@@ -2040,8 +2040,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the size of the file in bytes.
-            var length = new FileInfo(file).Length;
+            // Get the size of the file in bytes (0 once it is gone).
+            var length = File.Exists(file) ? new FileInfo(file).Length : 0;
             int FF = Convert.ToInt32(length) + int.Parse(Firefoxtotmb12.Text);
             Firefoxtotmb12.Text = FF.ToString();
             string hhh = file;
@@ -2339,8 +2339,8 @@ namespace zenteVo
             String folderName = Path.GetDirectoryName(file);
             string fileName = System.IO.Path.GetFileName(file);
             string originalString = fileName;
-            // Get the size of the file in bytes.
-            var length = new FileInfo(file).Length;
+            // Get the size of the file in bytes (0 once it is gone).
+            var length = File.Exists(file) ? new FileInfo(file).Length : 0;
             int FF = Convert.ToInt32(length) + int.Parse(Operatotmb12.Text);
             Operatotmb12.Text = FF.ToString();
             string hhh = file;

@@ -580,6 +580,7 @@ namespace zenteVo
 
 
                 UserEdit userEdit = new UserEdit();
+                userEdit.Owner = this;
                 // Fades the dialog in from fully transparent to opaque over 0.2 s.
                 DoubleAnimation db = new DoubleAnimation();
                 db.From = 0;

@@ -33,13 +33,14 @@ namespace zenteVo
         /// <summary>
         /// Saves as MainWindow's inline editor does: only while a network is available, the
         /// registry first and then the database. Without a network the dialog stays open with the
-        /// message, so the user can retry.
+        /// message, so the user can retry. The message comes from the owner's (MainWindow's)
+        /// language dictionary, as this window merges none.
         /// </summary>
         private void btnsave_Click_1(object sender, RoutedEventArgs e)
         {
             if (!NetworkInterface.GetIsNetworkAvailable())
             {
-                txtmessage.Text = this.TryFindResource("txtMessageInternet") as string;
+                txtmessage.Text = Owner.TryFindResource("txtMessageInternet") as string;
                 txtmessage.Visibility = Visibility.Visible;
                 return;
             }

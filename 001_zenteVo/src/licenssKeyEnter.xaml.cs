@@ -183,7 +183,7 @@ namespace zenteVo
 
             DateTime today = DateTime.Now;
             today = today.AddDays(day);
-            string endday = today.ToString("dd-MM-yyyy");
+            string endday = today.ToString("dd/MM/yyyy");
 
 
 
@@ -205,7 +205,7 @@ namespace zenteVo
                    cmd.Parameters.AddWithValue("@SerialNo", serialno);
                     cmd.Parameters.AddWithValue("@Lecense_Key", txtkey.Text);
                     cmd.Parameters.AddWithValue("@MAC_Id", mac_id);
-                    cmd.Parameters.AddWithValue("@Activate_date",DateTime.Now.ToString("dd-MM-yyyy"));
+                    cmd.Parameters.AddWithValue("@Activate_date",DateTime.Now.ToString("dd/MM/yyyy"));
                     cmd.Parameters.AddWithValue("@EndDate",endday);
                     cmd.Parameters.AddWithValue("@Name", txtname.Text);
                     cmd.Parameters.AddWithValue("@EmailId", txtemail.Text);
@@ -387,10 +387,10 @@ namespace zenteVo
                     {
                        
 
-                        string currentdate = DateTime.Now.ToString("dd-MM-yyyy");
+                        string currentdate = DateTime.Now.ToString("dd/MM/yyyy");
                         string end_date = dt.Rows[0]["EndDate"].ToString();
-                        DateTime date1 = DateTime.ParseExact(currentdate, "dd-MM-yyyy", null);
-                        DateTime date2 = DateTime.ParseExact(end_date, "dd-MM-yyyy", null);
+                        DateTime date1 = DateTime.ParseExact(currentdate, "dd/MM/yyyy", null);
+                        DateTime date2 = DateTime.ParseExact(end_date, "dd/MM/yyyy", null);
                         TimeSpan difference = date2 - date1;
                         string Finaldate = difference.TotalDays.ToString();
                         int Datecount = int.Parse(Finaldate);
@@ -421,7 +421,7 @@ namespace zenteVo
                             }
                             RegistryKey keys = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Soldavio\\Protection", true);
                             String today;
-                            today = DateTime.Now.ToString("dd-MM-yyyy");
+                            today = DateTime.Now.ToString("dd/MM/yyyy");
 
                             keys.SetValue("Condition", status);
                             keys.SetValue("Install", today);

@@ -1,6 +1,7 @@
 // Stand-in for ExtendedWindowsControls.ExtendedNotifyIcon (outside library, served by no registry):
 // a tray NotifyIcon that raises MouseMove while the cursor moves over the icon and MouseLeave once
-// the cursor has left the icon, until StopMouseLeaveEventFromFiring is called.
+// the cursor has stayed off the icon for about half a second (time to reach the tray menu), unless
+// StopMouseLeaveEventFromFiring is called first.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -16,6 +17,7 @@ namespace ExtendedWindowsControls
         // The shell reports moves over the icon but not leaving it, so the cursor is polled.
         private readonly Timer leaveTimer = new Timer();
         private Point lastMovePosition;
+        private int ticksOff;
 
         public ExtendedNotifyIcon()
         {
@@ -29,6 +31,7 @@ namespace ExtendedWindowsControls
         private void targetNotifyIcon_MouseMove(object sender, MouseEventArgs e)
         {
             lastMovePosition = Cursor.Position;
+            ticksOff = 0;
             leaveTimer.Start();
             MouseMove?.Invoke();
         }
@@ -38,7 +41,9 @@ namespace ExtendedWindowsControls
             // The cursor counts as gone once it is farther from the last move over the icon than half an icon.
             Size half = new Size(SystemInformation.SmallIconSize.Width / 2, SystemInformation.SmallIconSize.Height / 2);
             Rectangle iconArea = new Rectangle(lastMovePosition - half, SystemInformation.SmallIconSize);
-            if (!iconArea.Contains(Cursor.Position))
+            // It has to stay gone for five ticks (about half a second) before MouseLeave is raised.
+            ticksOff = iconArea.Contains(Cursor.Position) ? 0 : ticksOff + 1;
+            if (ticksOff >= 5)
             {
                 leaveTimer.Stop();
                 MouseLeave?.Invoke();
