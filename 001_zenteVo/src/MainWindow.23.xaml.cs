@@ -1,6 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Documents;
+using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using zenteVo.Customtool;
@@ -21,7 +23,7 @@ namespace zenteVo
         internal BeginStoryboard CloseSidemenu_BeginStoryboard = new BeginStoryboard { Storyboard = new Storyboard() };
         /// <summary>
         /// Every field is created by its initializer before any constructor body runs, so none is
-        /// null here. Only the fields listed in InitializeComponent's array end up in the window.
+        /// null here. InitializeComponent puts each one into its container in the window.
         /// </summary>
         internal Grid menu = new Grid();
         internal StackPanel optimize1 = new StackPanel();
@@ -74,7 +76,7 @@ namespace zenteVo
         /// <summary>
         /// This image and an unnamed caption TextBlock share one set of enter, leave and click
         /// handlers, so hovering or clicking either one behaves the same. The caption has no field
-        /// and can be reached only through the layout's Children.
+        /// and can be reached only through main's Children.
         /// </summary>
         internal Image imgfirst = new Image();
         internal Image mainimg = new Image();
@@ -463,7 +465,7 @@ namespace zenteVo
         /// </summary>
         internal Rectangle rectanglenoti1 = new Rectangle();
         /// <summary>
-        /// The confirmation panels are added last in the layout list, so they draw above all the
+        /// The confirmation panels are added last to the window's Grid, so they draw above all the
         /// scan, result and side-menu panels. Keep them at the end.
         /// </summary>
         internal Border scanonAllpanel = new Border();
@@ -484,13 +486,11 @@ namespace zenteVo
         /// <summary>
         /// Call this once only. Every handler is attached with +=, so a second call makes each
         /// event run its handler twice. A second call also throws InvalidOperationException,
-        /// because every element is still a child of the first layout Grid and a WPF element can
-        /// have only one logical parent. The new Grid defines no rows or columns, so every element
-        /// shares its single cell. With equal ZIndex, a Grid draws its children in Children order,
-        /// so an element drawn later in the array covers the ones before it. Moving an entry
-        /// earlier can hide it behind a panel, and adding a field twice throws. Loaded is attached
-        /// before Content is set; this holds because Loaded is raised only after the window enters
-        /// the visual tree, not during this method.
+        /// because every element is still a child of its first container and a WPF element can
+        /// have only one logical parent; for the same reason each field is placed once. Elements
+        /// that share a Grid cell (the pages, the overlays) draw in Children order, so a later one
+        /// covers the ones before it. Loaded is attached before Content is set; this holds because
+        /// Loaded is raised only after the window enters the visual tree, not during this method.
         /// </summary>
         public void InitializeComponent()
         {
@@ -728,53 +728,285 @@ namespace zenteVo
             BrowseronAllCancel.Click += BrowseronAllCancel_Click_1;
             BrowseronAllStop.Click += BrowseronAllStop_Click_1;
 
+            // Each container holds its own elements, in the order the fields are declared. The
+            // window is a Grid: the header on top, the footer at the bottom, the menu on the left
+            // and beside it the page area, whose pages share one cell and are shown one at a time;
+            // the overlays span the whole window above the rest.
+            Across(optimize1, image1, dash4);
+            Across(OneClickOptimize, image11, dash41);
+            Across(BrowserCleaner, image12, dash42);
+            Across(RegistryCleaner, image13, dash43);
+            Across(Protect, image14, dash44);
+            Hold(menu, Vertical(optimize1, OneClickOptimize, BrowserCleaner, RegistryCleaner, Protect, Activate));
+
+            Hold(optimizepanel, Vertical(statusimg, statusopti, optimizestatus, optimize,
+                Hold(new UniformGrid { Columns = 4 }, ui1, ui2, ui3, ui4, cheTempFile11, cheCacheFile21, cheSearchFile31, cheLogFile41,
+                    ui5, ui6, ui7, ui8, chePrefetchFile51, cheRecentFile61, cheErrorFile71, cheThumbFile81)));
+            Hold(main, txtstatus, lbllastscan, imgfirst, firstCaption, mainimg, mainCaption, regimg, registryCaption, detailsystem, detailsystem1);
+
+            Hold(home, new TextBlock { Text = "Home" });
+            Hold(mess, Horizontal(noti32, notificationcount1));
+            Hold(Option1, btnLinkShow);
+            Hold(Option, btnLeftMenuShow);
+            Hold(Minimize, new TextBlock { Text = "_" });
+            Hold(close, new TextBlock { Text = "X" });
+            // The title bar stretches behind the header's entries, so the window is dragged by it.
+            Hold(header, titleBar, Horizontal(home, mess, Option1, Option, Minimize, close));
+            Across(footer1, website, numbericon, lblday);
+            Hold(footer, Horizontal(footer1, Cancle));
+
+            // Scan panel: the category rows on the left; on the right the scan progress with the
+            // summary under it, or in their place the clean progress or the finish panel. The
+            // summary holds the file list of a category and its Back and Fix, and the finish panel
+            // the list of files in use with its own back button.
+            Hold(mainop, Vertical(status,
+                Across(tempback, tempfilecount, temptotmb, temptotclen, temptotUsed, Across(tempstatus, tempCircleload, temptotfile, tempSkip, tempok)),
+                Across(cache, Cachefilecount, Cachetotmb, Cachetotclen, CachetotUsed, Across(Cachestatus, CacheCircleload, Cachetotfile, CacheSkip, Cacheok)),
+                Across(SearchFile, Searchfilecount, Searchtotmb, Searchtotclen, SearchtotUsed, Across(Searchstatus, SearchCircleload, Searchtotfile, SearchSkip, Searchok)),
+                Across(LogFile, Logfilecount, Logtotmb, Logtotclen, LogtotUsed, Across(Logstatus, LogCircleload, Logtotfile, LogSkip, Logok)),
+                Across(PrefetchFile, Prefetchfilecount, Prefetchtotmb, Prefetchtotclen, PrefetchtotUsed, Across(Prefetchstatus, PrefetchCircleload, Prefetchtotfile, PrefetchSkip, Prefetchok)),
+                Across(RecentFile, Recentfilecount, Recenttotmb, Recenttotclen, RecenttotUsed, Across(Recentstatus, RecentCircleload, Recenttotfile, RecentSkip, Recentok)),
+                Across(ErrorFile, Errorfilecount, Errortotmb, Errortotclen, ErrortotUsed, Across(Errorstatus, ErrorCircleload, Errortotfile, ErrorSkip, Errorok)),
+                Across(ThumbnailFile, Thumbnailfilecount, Thumbnailtotmb, Thumbnailtotclen, ThumbnailtotUsed, Across(Thumbnailstatus, ThumbnailCircleload, Thumbnailtotfile, ThumbnailSkip, Thumbnailok))));
+            Hold(scanresult, Vertical(maincircle, searchFiletype, searchFileName,
+                Horizontal(Stop, stopskip, Cacheskip, Searchskip, Logskip, Prefetchskip, Recentskip, Errorskip, Thumbnailskip, Stopsub)));
+            Hold(panelres1244, totitem);
+            Hold(panelres123, Hold(new UniformGrid { Columns = 2 }, tempresult, cacheresult, searchresult, logresult, Prefetchresult, recentresult, errorresult, thumbnialresult));
+            Hold(panelitemlist, Vertical(filetype, listBoxtemp, listBoxcacheresult, listBoxsearchresult, listBoxlogresult, listBoxPrefetchresult, listBoxrecentresult, listBoxerrorresult, listBoxthumbnialresult));
+            Hold(backpanel, Backitem);
+            Hold(Summarypanel, Vertical(panelres1244, panelres123, panelitemlist, Horizontal(Back, Fix), backpanel));
+            Hold(CleenPanel, Vertical(maincircle1, CleenFiletype, totalfileSize, CleenFileName, CleenStop));
+            Hold(cleenresultall, tempresult1, cacheresult1, searchresult1, logresult1, Prefetchresult1, recentresult1, errorresult1, thumbnialresult1);
+            Hold(notfix, useditemmess);
+            Hold(backpanel1, Backitem1);
+            Hold(usedpanelitemlist, Vertical(usedfiletype, listBoxtemp1, listBoxcacheresult1, listBoxsearchresult1, listBoxlogresult1, listBoxPrefetchresult1, listBoxrecentresult1, listBoxerrorresult1, listBoxthumbnialresult1, backpanel1));
+            Hold(Finishpanel, Vertical(totitem1, totitem2, totSize, cleenresultall, notfix, Finish, usedpanelitemlist));
+            Hold(TwoColumns(scanpanel), mainop, Place(Vertical(scanresult, Summarypanel), 0, 1), Place(CleenPanel, 0, 1), Place(Finishpanel, 0, 1));
+
+            // Browser scan panel, laid out as the scan panel, with a row for each browser.
+            Hold(mainopBrowser, Vertical(Browserstatus,
+                Across(Chrome, Chromefilecount, Chrometotmb, Chrometotclen, Across(Chromestatus, ChromeCircleload, Chrometotfile, ChromeSkip, Chromeok)),
+                Across(internet, internetfilecount, internettotmb, internettotclen, allsta, Across(internetstatus, internetCircleload, internettotfile, internetSkip, internetok)),
+                Across(FirefoxFile, Firefoxfilecount, Firefoxtotmb, Firefoxtotclen, Across(Firefoxstatus, FirefoxCircleload, Firefoxtotfile, FirefoxSkip, Firefoxok)),
+                Across(OperaFile, Operafilecount, Operatotmb, Operatotclen, Across(Operastatus, OperaCircleload, Operatotfile, OperaSkip, Operaok))));
+            Hold(Browserscanresult, Vertical(Browsermaincircle, BrowsersearchFiletype, BrowsersearchFileName, Horizontal(AllStop, Chromeskip, Explorerskip, Firefoxskip, Operaskip)));
+            Hold(browseritem, Vertical(filebrowertype, listBoxChorm, listBoxEdge, listBoxfirefox, listBoxopera));
+            Hold(backbrowserpanel, backbrowserbtn);
+            Hold(BrowserSummarypanel, Vertical(Browsertotitem, Chromeresult, Explorerresult, Firefoxresult, Operaresult, browseritem, Horizontal(BrowserBack, BrowserFix), backbrowserpanel));
+            Hold(BrowserCleenPanel, Vertical(Browsermaincircle1, BrowserCleenFiletype, BrowserCleenFileName, BrowserCleenStop));
+            browserresult.Content = Vertical(Chromeresult1, Explorerresult1, Firefoxresult1, Operaresult1);
+            Hold(BrowserFinishpanel, Vertical(Browsertotitem1, browserresult, Browsernotfix, BrowserFinish));
+            Hold(TwoColumns(Browserscanpanel), mainopBrowser, Place(Vertical(Browserscanresult, BrowserSummarypanel), 0, 1), Place(BrowserCleenPanel, 0, 1), Place(BrowserFinishpanel, 0, 1));
+
+            // Side menu: its entries, then the three groups of settings side by side.
+            Hold(leftmenuclose, new TextBlock { Text = "Close" });
+            ClearButtonBorder.Child = Vertical(startup, warning, optimizescan, optimizeFix, Browserscan, Browserfix);
+            ClearButtonBorder1.Child = Vertical(cheTempFile, cheCacheFile2, cheSearchFile3, cheLogFile4, chePrefetchFile5, cheRecentFile6, cheErrorFile7, cheThumbFile8);
+            ClearButtonBorder12.Child = Vertical(cheControlFile12, cheLogFile16, cheLogFile17, cheLogFile18, cheLogFile181, cheLogFile121, cheLogFile161, cheLogFile171, cheLogFile1813, cheLogFile1811);
+            border.Child = Horizontal(Vertical(leftmenuclose, txtusername, txtxusername, btnEdit, btnsave, btnBack, sidemenuday, uc, uc4, uc1, uc2, uc3, uc5, uc6, pro1, pro2),
+                ClearButtonBorder, ClearButtonBorder1, ClearButtonBorder12);
+            Hold(pnlLeftMenu, border);
+            Hold(leftnoticlose, new TextBlock { Text = "Close" });
+            Hold(messlist, listbox1);
+            bordernoti.Child = Vertical(leftnoticlose, notinotfound, messlist, logfilelist);
+            Hold(pnlLeftnoti, bordernoti);
+
+            // Confirmations: each one's text and its two buttons.
+            messageclose.Child = Horizontal(chorem1, Explore1, Mozila1, opera1, browercloseCancel, Browserclean);
+            optimizebackpanel.Child = Horizontal(optimizeCancel, optimizeback);
+            Browserbackpanel.Child = Horizontal(browserCancel, Browsertback);
+            Execlosepanel.Child = Horizontal(execloceCancel, execloseback);
+            scanonAllpanel.Child = Horizontal(typestop, scanonAllCancel, scanonAllStop);
+            BrowseronAllpanel.Child = Horizontal(typeBrowserstop, BrowseronAllCancel, BrowseronAllStop);
+
             var layout = new Grid();
-            foreach (UIElement element in new UIElement[]
+            layout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            layout.RowDefinitions.Add(new RowDefinition());
+            layout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            layout.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            layout.ColumnDefinitions.Add(new ColumnDefinition());
+            Hold(layout, Place(menu, 1, 0), Place(Hold(new Grid(), mainload, optimizepanel, main, scanpanel, Browserscanpanel), 1, 1),
+                Place(header, 0, 0, 2), Place(footer, 2, 0, 2));
+            foreach (UIElement overlay in new UIElement[]
             {
-                menu, optimize1, image1, dash4, OneClickOptimize, image11, dash41, BrowserCleaner, image12, dash42,
-                RegistryCleaner, image13, dash43, Protect, image14, dash44, Activate, mainload, optimizepanel, statusimg,
-                statusopti, optimizestatus, optimize, ui1, ui2, ui3, ui4, cheTempFile11, cheCacheFile21, cheSearchFile31,
-                cheLogFile41, ui5, ui6, ui7, ui8, chePrefetchFile51, cheRecentFile61, cheErrorFile71, cheThumbFile81, main,
-                txtstatus, lbllastscan, imgfirst, firstCaption, mainimg, mainCaption, regimg, registryCaption, detailsystem, detailsystem1,
-                header, titleBar, home, mess, noti32, Option1, btnLinkShow, Option, btnLeftMenuShow, notificationcount1,
-                Minimize, close, footer, footer1, website, numbericon, lblday, Cancle, scanpanel, mainop,
-                status, tempback, tempfilecount, temptotmb, temptotclen, temptotUsed, tempstatus, tempCircleload, temptotfile, tempSkip,
-                tempok, cache, Cachefilecount, Cachetotmb, Cachetotclen, CachetotUsed, Cachestatus, CacheCircleload, Cachetotfile, CacheSkip,
-                Cacheok, SearchFile, Searchfilecount, Searchtotmb, Searchtotclen, SearchtotUsed, Searchstatus, SearchCircleload, Searchtotfile, SearchSkip,
-                Searchok, LogFile, Logfilecount, Logtotmb, Logtotclen, LogtotUsed, Logstatus, LogCircleload, Logtotfile, LogSkip,
-                Logok, PrefetchFile, Prefetchfilecount, Prefetchtotmb, Prefetchtotclen, PrefetchtotUsed, Prefetchstatus, PrefetchCircleload, Prefetchtotfile, PrefetchSkip,
-                Prefetchok, RecentFile, Recentfilecount, Recenttotmb, Recenttotclen, RecenttotUsed, Recentstatus, RecentCircleload, Recenttotfile, RecentSkip,
-                Recentok, ErrorFile, Errorfilecount, Errortotmb, Errortotclen, ErrortotUsed, Errorstatus, ErrorCircleload, Errortotfile, ErrorSkip,
-                Errorok, ThumbnailFile, Thumbnailfilecount, Thumbnailtotmb, Thumbnailtotclen, ThumbnailtotUsed, Thumbnailstatus, ThumbnailCircleload, Thumbnailtotfile, ThumbnailSkip,
-                Thumbnailok, scanresult, maincircle, searchFiletype, searchFileName, Stop, stopskip, Cacheskip, Searchskip, Logskip,
-                Prefetchskip, Recentskip, Errorskip, Thumbnailskip, Stopsub, Summarypanel, panelres1244, totitem, panelres123, tempresult,
-                cacheresult, searchresult, logresult, Prefetchresult, recentresult, errorresult, thumbnialresult, panelitemlist, filetype, listBoxtemp,
-                listBoxcacheresult, listBoxsearchresult, listBoxlogresult, listBoxPrefetchresult, listBoxrecentresult, listBoxerrorresult, listBoxthumbnialresult, Back, Fix, backpanel,
-                Backitem, CleenPanel, maincircle1, CleenFiletype, totalfileSize, CleenFileName, CleenStop, Finishpanel, totitem1, totitem2,
-                totSize, cleenresultall, tempresult1, cacheresult1, searchresult1, logresult1, Prefetchresult1, recentresult1, errorresult1, thumbnialresult1,
-                notfix, useditemmess, Finish, usedpanelitemlist, usedfiletype, listBoxtemp1, listBoxcacheresult1, listBoxsearchresult1, listBoxlogresult1, listBoxPrefetchresult1,
-                listBoxrecentresult1, listBoxerrorresult1, listBoxthumbnialresult1, backpanel1, Backitem1, Browserscanpanel, mainopBrowser, Browserstatus, Chrome, Chromefilecount,
-                Chrometotmb, Chrometotclen, Chromestatus, ChromeCircleload, Chrometotfile, ChromeSkip, Chromeok, internet, internetfilecount, internettotmb,
-                internettotclen, allsta, internetstatus, internetCircleload, internettotfile, internetSkip, internetok, FirefoxFile, Firefoxfilecount, Firefoxtotmb,
-                Firefoxtotclen, Firefoxstatus, FirefoxCircleload, Firefoxtotfile, FirefoxSkip, Firefoxok, OperaFile, Operafilecount, Operatotmb, Operatotclen,
-                Operastatus, OperaCircleload, Operatotfile, OperaSkip, Operaok, Browserscanresult, Browsermaincircle, BrowsersearchFiletype, BrowsersearchFileName, AllStop,
-                Chromeskip, Explorerskip, Firefoxskip, Operaskip, BrowserSummarypanel, Browsertotitem, Chromeresult, Explorerresult, Firefoxresult, Operaresult,
-                browseritem, filebrowertype, listBoxChorm, listBoxEdge, listBoxfirefox, listBoxopera, BrowserBack, BrowserFix, backbrowserpanel, backbrowserbtn,
-                BrowserCleenPanel, Browsermaincircle1, BrowserCleenFiletype, BrowserCleenFileName, BrowserCleenStop, BrowserFinishpanel, Browsertotitem1, browserresult, Chromeresult1, Explorerresult1,
-                Firefoxresult1, Operaresult1, Browsernotfix, BrowserFinish, shadow, rectangle, pnlLeftMenu, border, leftmenuclose, txtusername,
-                txtxusername, btnEdit, btnsave, btnBack, sidemenuday, uc, uc4, uc1, uc2, uc3,
-                uc5, uc6, pro1, pro2, ClearButtonBorder, startup, warning, optimizescan, optimizeFix, Browserscan,
-                Browserfix, ClearButtonBorder1, cheTempFile, cheCacheFile2, cheSearchFile3, cheLogFile4, chePrefetchFile5, cheRecentFile6, cheErrorFile7, cheThumbFile8,
-                ClearButtonBorder12, cheControlFile12, cheLogFile16, cheLogFile17, cheLogFile18, cheLogFile181, cheLogFile121, cheLogFile161, cheLogFile171, cheLogFile1813,
-                cheLogFile1811, rectanglenoti, pnlLeftnoti, bordernoti, leftnoticlose, notinotfound, messlist, listbox1, logfilelist, messageclose,
-                chorem1, Explore1, Mozila1, opera1, browercloseCancel, Browserclean, optimizebackpanel, optimizeCancel, optimizeback, Browserbackpanel,
-                browserCancel, Browsertback, Execlosepanel, execloceCancel, execloseback, rectanglenoti1, scanonAllpanel, typestop, scanonAllCancel, scanonAllStop,
-                BrowseronAllpanel, typeBrowserstop, BrowseronAllCancel, BrowseronAllStop
+                shadow, rectangle, pnlLeftMenu, rectanglenoti, pnlLeftnoti, messageclose, optimizebackpanel, Browserbackpanel, Execlosepanel,
+                rectanglenoti1, scanonAllpanel, BrowseronAllpanel
             })
             {
-                layout.Children.Add(element);
+                Grid.SetRowSpan(overlay, 3);
+                Grid.SetColumnSpan(overlay, 2);
+                layout.Children.Add(overlay);
             }
             Content = layout;
+
+            // Start state: what the code shows on demand starts hidden, or collapsed where the code
+            // collapses it. The header, footer, menu and the dashboard stay visible.
+            foreach (UIElement element in new UIElement[]
+            {
+                optimizepanel, scanpanel, tempCircleload, temptotfile, tempSkip, tempok, CacheCircleload, Cachetotfile, CacheSkip, Cacheok,
+                SearchCircleload, Searchtotfile, SearchSkip, Searchok, LogCircleload, Logtotfile, LogSkip, Logok, PrefetchCircleload, Prefetchtotfile,
+                PrefetchSkip, Prefetchok, RecentCircleload, Recenttotfile, RecentSkip, Recentok, ErrorCircleload, Errortotfile, ErrorSkip, Errorok,
+                ThumbnailCircleload, Thumbnailtotfile, ThumbnailSkip, Thumbnailok, scanresult, Stop, stopskip, Cacheskip, Searchskip, Logskip,
+                Prefetchskip, Recentskip, Errorskip, Thumbnailskip, Stopsub, Summarypanel, CleenPanel, Browserscanpanel, Chrometotfile, ChromeSkip,
+                Chromeok, internetCircleload, internettotfile, internetSkip, internetok, FirefoxCircleload, Firefoxtotfile, FirefoxSkip, Firefoxok, OperaCircleload,
+                Operatotfile, OperaSkip, Operaok, Browserscanresult, AllStop, Chromeskip, Explorerskip, Firefoxskip, Operaskip, Chromeresult,
+                Explorerresult, Firefoxresult, browseritem, listBoxChorm, listBoxEdge, listBoxfirefox, listBoxopera, backbrowserpanel, BrowserFinishpanel, browserresult,
+                rectangle, pnlLeftMenu, txtxusername, btnsave, btnBack, rectanglenoti, pnlLeftnoti, messlist, messageclose, optimizebackpanel,
+                Browserbackpanel, Execlosepanel, scanonAllpanel
+            })
+            {
+                element.Visibility = Visibility.Hidden;
+            }
+            foreach (UIElement element in new UIElement[]
+            {
+                tempback, cache, SearchFile, LogFile, PrefetchFile, RecentFile, ErrorFile, ThumbnailFile, panelres1244, panelres123,
+                tempresult, cacheresult, searchresult, logresult, Prefetchresult, recentresult, errorresult, thumbnialresult, panelitemlist, listBoxtemp,
+                listBoxcacheresult, listBoxsearchresult, listBoxlogresult, listBoxPrefetchresult, listBoxrecentresult, listBoxerrorresult, listBoxthumbnialresult, backpanel, Finishpanel, totitem2,
+                cleenresultall, tempresult1, cacheresult1, searchresult1, logresult1, Prefetchresult1, recentresult1, errorresult1, thumbnialresult1, notfix,
+                usedpanelitemlist, listBoxtemp1, listBoxcacheresult1, listBoxsearchresult1, listBoxlogresult1, listBoxPrefetchresult1, listBoxrecentresult1, listBoxerrorresult1, listBoxthumbnialresult1, ChromeCircleload,
+                BrowserSummarypanel, Operaresult, BrowserCleenPanel, BrowserCleenStop, Chromeresult1, Explorerresult1, Firefoxresult1, Operaresult1, Browsernotfix, shadow,
+                rectanglenoti1, BrowseronAllpanel
+            })
+            {
+                element.Visibility = Visibility.Collapsed;
+            }
+
+            // The menu entries start with the idle brush their MouseLeave handlers set, each its own
+            // brush since the hover and click animations change its colour. The header and the
+            // dashboard use it too, as the white bell and status text are drawn for it.
+            foreach (Panel entry in new Panel[] { optimize1, OneClickOptimize, BrowserCleaner, RegistryCleaner, Protect, header, main })
+            {
+                entry.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#2A374B"));
+                TextElement.SetForeground(entry, Brushes.White);
+            }
+            foreach (Label caption in new Label[] { dash4, dash41, dash42, dash43, dash44 })
+            {
+                caption.Foreground = Brushes.White;
+            }
+            // Transparent is enough for an empty area to take clicks.
+            foreach (Panel area in new Panel[] { titleBar, home, Minimize, close })
+            {
+                area.Background = Brushes.Transparent;
+            }
+            // The dim covers of the dialogs and the side menu block the window behind them, and the
+            // pages and panels drawn over another part of the window hide it.
+            Brush dim = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#99000000"));
+            shadow.Background = dim;
+            rectangle.Fill = dim;
+            rectanglenoti.Fill = dim;
+            rectanglenoti1.Fill = dim;
+            scanpanel.Background = Brushes.White;
+            Browserscanpanel.Background = Brushes.White;
+            foreach (Border panel in new Border[] { border, bordernoti, messageclose, optimizebackpanel, Browserbackpanel, Execlosepanel, scanonAllpanel, BrowseronAllpanel })
+            {
+                panel.Background = Brushes.White;
+                panel.Padding = new Thickness(10);
+            }
+            foreach (Border dialog in new Border[] { messageclose, optimizebackpanel, Browserbackpanel, Execlosepanel, scanonAllpanel, BrowseronAllpanel })
+            {
+                dialog.HorizontalAlignment = HorizontalAlignment.Center;
+                dialog.VerticalAlignment = VerticalAlignment.Center;
+            }
+            // A long file list scrolls inside its box, so the buttons after it stay in reach.
+            foreach (ListBox list in new ListBox[]
+            {
+                listBoxtemp, listBoxcacheresult, listBoxsearchresult, listBoxlogresult, listBoxPrefetchresult, listBoxrecentresult, listBoxerrorresult, listBoxthumbnialresult,
+                listBoxtemp1, listBoxcacheresult1, listBoxsearchresult1, listBoxlogresult1, listBoxPrefetchresult1, listBoxrecentresult1, listBoxerrorresult1, listBoxthumbnialresult1,
+                listBoxChorm, listBoxEdge, listBoxfirefox, listBoxopera, listbox1, logfilelist
+            })
+            {
+                list.MaxHeight = 200;
+            }
+
+            // Captions of the controls whose text the code never sets.
+            firstCaption.Text = "Browser Cleaner";
+            mainCaption.Text = "One Click Optimize";
+            registryCaption.Text = "Registry Cleaner";
+            foreach (var caption in new (ContentControl control, string text)[]
+            {
+                (dash4, "Dashboard"), (dash41, "One Click Optimize"), (dash42, "Browser Cleaner"), (dash43, "Registry Cleaner"), (dash44, "Protect"),
+                (Activate, "Activate"), (btnLinkShow, "Details"), (btnLeftMenuShow, "Menu"), (website, "Contact us"), (Cancle, "Buy Now"),
+                (optimize, "Optimize"), (cheTempFile11, "Temporary files"), (cheCacheFile21, "Cache files"), (cheSearchFile31, "Search history"),
+                (cheLogFile41, "Log files"), (chePrefetchFile51, "Prefetch files"), (cheRecentFile61, "Recent files"), (cheErrorFile71, "Error reports"),
+                (cheThumbFile81, "Thumbnail cache"), (Stop, "Stop"), (stopskip, "Skip"), (Cacheskip, "Skip"), (Searchskip, "Skip"), (Logskip, "Skip"),
+                (Prefetchskip, "Skip"), (Recentskip, "Skip"), (Errorskip, "Skip"), (Thumbnailskip, "Skip"), (Stopsub, "Stop"), (Back, "Back"), (Fix, "Fix"),
+                (Backitem, "Back"), (CleenStop, "Stop"), (Finish, "Finish"), (Backitem1, "Back"), (AllStop, "Stop"), (Chromeskip, "Skip"),
+                (Explorerskip, "Skip"), (Firefoxskip, "Skip"), (Operaskip, "Skip"), (BrowserBack, "Back"), (BrowserFix, "Fix"), (backbrowserbtn, "Back"),
+                (BrowserCleenStop, "Stop"), (BrowserFinish, "Finish"), (btnEdit, "Edit"), (btnsave, "Save"), (btnBack, "Back"), (uc, "System Info"),
+                (uc4, "Language"), (uc1, "Log Files"), (uc2, "Activation"), (uc3, "Buy Now"), (uc5, "About Us"), (uc6, "Contact Us"),
+                (pro1, "Anti-Ransomware"), (pro2, "Privacy Shield"), (startup, "Start with Windows"), (warning, "Warn when junk builds up"),
+                (optimizescan, "Notify after scan"), (optimizeFix, "Notify after fix"), (Browserscan, "Notify after browser scan"),
+                (Browserfix, "Notify after browser clean"), (cheTempFile, "Temporary files"), (cheCacheFile2, "Cache files"),
+                (cheSearchFile3, "Search history"), (cheLogFile4, "Log files"), (chePrefetchFile5, "Prefetch files"), (cheRecentFile6, "Recent files"),
+                (cheErrorFile7, "Error reports"), (cheThumbFile8, "Thumbnail cache"), (cheControlFile12, "Registry: controls"),
+                (cheLogFile16, "Registry: user"), (cheLogFile17, "Registry: software"), (cheLogFile18, "Registry: fonts"),
+                (cheLogFile181, "Registry: help files"), (cheLogFile121, "Registry: libraries"), (cheLogFile161, "Registry: startup"),
+                (cheLogFile171, "Registry: installation"), (cheLogFile1813, "Registry: virtual"), (cheLogFile1811, "Registry: start"),
+                (browercloseCancel, "Cancel"), (Browserclean, "Close browsers and clean"), (optimizeCancel, "Cancel"), (optimizeback, "Leave scan"),
+                (browserCancel, "Cancel"), (Browsertback, "Leave scan"), (execloceCancel, "Cancel"), (execloseback, "OK"),
+                (scanonAllCancel, "Cancel"), (scanonAllStop, "Stop scan"), (BrowseronAllCancel, "Cancel"), (BrowseronAllStop, "Stop scan")
+            })
+            {
+                caption.control.Content = caption.text;
+            }
+        }
+
+        /// <summary>
+        /// Adds the elements, in order, to the panel and returns the panel.
+        /// </summary>
+        private static T Hold<T>(T panel, params UIElement[] elements) where T : Panel
+        {
+            foreach (UIElement element in elements)
+            {
+                panel.Children.Add(element);
+            }
+            return panel;
+        }
+
+        /// <summary>
+        /// Lays the named StackPanel's elements side by side.
+        /// </summary>
+        private static StackPanel Across(StackPanel panel, params UIElement[] elements)
+        {
+            panel.Orientation = Orientation.Horizontal;
+            return Hold(panel, elements);
+        }
+
+        /// <summary>
+        /// A StackPanel holding the elements one under another.
+        /// </summary>
+        private static StackPanel Vertical(params UIElement[] elements)
+        {
+            return Hold(new StackPanel(), elements);
+        }
+
+        /// <summary>
+        /// A StackPanel holding the elements side by side.
+        /// </summary>
+        private static StackPanel Horizontal(params UIElement[] elements)
+        {
+            return Across(new StackPanel(), elements);
+        }
+
+        /// <summary>
+        /// Puts the element into the given cell of its Grid, spanning the given columns.
+        /// </summary>
+        private static UIElement Place(UIElement element, int row, int column, int columnSpan = 1)
+        {
+            Grid.SetRow(element, row);
+            Grid.SetColumn(element, column);
+            Grid.SetColumnSpan(element, columnSpan);
+            return element;
+        }
+
+        /// <summary>
+        /// Gives the grid a column sized to its content and a second one taking the rest.
+        /// </summary>
+        private static Grid TwoColumns(Grid grid)
+        {
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            grid.ColumnDefinitions.Add(new ColumnDefinition());
+            return grid;
         }
     }
 }
