@@ -877,8 +877,9 @@ namespace zenteVo
             foreach (Panel entry in new Panel[] { optimize1, OneClickOptimize, BrowserCleaner, RegistryCleaner, Protect, header, main })
             {
                 entry.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#2A374B"));
-                TextElement.SetForeground(entry, Brushes.White);
             }
+            TextElement.SetForeground(header, Brushes.White);
+            TextElement.SetForeground(main, Brushes.White);
             foreach (Label caption in new Label[] { dash4, dash41, dash42, dash43, dash44 })
             {
                 caption.Foreground = Brushes.White;
