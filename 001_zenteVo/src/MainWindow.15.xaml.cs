@@ -180,6 +180,7 @@ namespace zenteVo
                     FirefoxCircleload.Visibility = Visibility.Visible;
 
                     Browsermaincircle.Value = 0;
+                    MozillaWorker = new BackgroundWorker();
                     if (MozillaWorker.IsBusy != true)
                     {
                         MozillaWorker.DoWork += new DoWorkEventHandler(MozillaWorker_DoWork);
@@ -215,6 +216,7 @@ namespace zenteVo
                     OperaCircleload.Visibility = Visibility.Visible;
 
                     Browsermaincircle.Value = 0;
+                    OperaWorker = new BackgroundWorker();
                     if (OperaWorker.IsBusy != true)
                     {
                         OperaWorker.DoWork += new DoWorkEventHandler(OperaWorker_DoWork);
@@ -445,7 +447,7 @@ namespace zenteVo
                             string str = this.Resources["txtScanning"] as string;
                             BrowsersearchFiletype.Text = str + " -Internet Explorer";
 
-                            scantype = 12;
+                            Browsescantype = 12;
                             internetfilecount.Content = "0";
                             internettotmb.Text = "0";
 
@@ -472,7 +474,7 @@ namespace zenteVo
                             BrowsersearchFiletype.Text = str + " -Mozilla Firefox";
                             Firefoxskip.Visibility = Visibility.Visible;
 
-                            scantype = 13;
+                            Browsescantype = 13;
                             Firefoxfilecount.Content = "0";
                             Firefoxtotmb.Text = "0";
 
@@ -498,7 +500,7 @@ namespace zenteVo
                             string str = this.Resources["txtScanning"] as string;
                             BrowsersearchFiletype.Text = str + " -Opera Stable";
                             Operaskip.Visibility = Visibility.Visible;
-                            scantype = 14;
+                            Browsescantype = 14;
                             Operafilecount.Content = "0";
                             Operatotmb.Text = "0";
 

@@ -1,9 +1,11 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
+using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using zenteVo.Customtool;
 
@@ -731,7 +733,7 @@ namespace zenteVo
             // Each container holds its own elements, in the order the fields are declared. The
             // window is a Grid: the header on top, the footer at the bottom, the menu on the left
             // and beside it the page area, whose pages share one cell and are shown one at a time;
-            // the overlays span the whole window above the rest.
+            // the scan pages span the menu and the page area; the overlays span the whole window above the rest.
             Across(optimize1, image1, dash4);
             Across(OneClickOptimize, image11, dash41);
             Across(BrowserCleaner, image12, dash42);
@@ -790,7 +792,7 @@ namespace zenteVo
                 Across(FirefoxFile, Firefoxfilecount, Firefoxtotmb, Firefoxtotclen, Across(Firefoxstatus, FirefoxCircleload, Firefoxtotfile, FirefoxSkip, Firefoxok)),
                 Across(OperaFile, Operafilecount, Operatotmb, Operatotclen, Across(Operastatus, OperaCircleload, Operatotfile, OperaSkip, Operaok))));
             Hold(Browserscanresult, Vertical(Browsermaincircle, BrowsersearchFiletype, BrowsersearchFileName, Horizontal(AllStop, Chromeskip, Explorerskip, Firefoxskip, Operaskip)));
-            Hold(browseritem, Vertical(filebrowertype, listBoxChorm, listBoxEdge, listBoxfirefox, listBoxopera));
+            Hold(browseritem, Vertical(filebrowertype, Hold(new Grid(), listBoxChorm, listBoxEdge, listBoxfirefox, listBoxopera)));
             Hold(backbrowserpanel, backbrowserbtn);
             Hold(BrowserSummarypanel, Vertical(Browsertotitem, Chromeresult, Explorerresult, Firefoxresult, Operaresult, browseritem, Horizontal(BrowserBack, BrowserFix), backbrowserpanel));
             Hold(BrowserCleenPanel, Vertical(Browsermaincircle1, BrowserCleenFiletype, BrowserCleenFileName, BrowserCleenStop));
@@ -825,8 +827,9 @@ namespace zenteVo
             layout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
             layout.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
             layout.ColumnDefinitions.Add(new ColumnDefinition());
-            Hold(layout, Place(menu, 1, 0), Place(Hold(new Grid(), mainload, optimizepanel, main, scanpanel, Browserscanpanel), 1, 1),
-                Place(header, 0, 0, 2), Place(footer, 2, 0, 2));
+            // The scan pages cover the menu too, so a scan page is left through its own buttons or the header.
+            Hold(layout, Place(menu, 1, 0), Place(Hold(new Grid(), mainload, optimizepanel, main), 1, 1),
+                Place(scanpanel, 1, 0, 2), Place(Browserscanpanel, 1, 0, 2), Place(header, 0, 0, 2), Place(footer, 2, 0, 2));
             foreach (UIElement overlay in new UIElement[]
             {
                 shadow, rectangle, pnlLeftMenu, rectanglenoti, pnlLeftnoti, messageclose, optimizebackpanel, Browserbackpanel, Execlosepanel,
@@ -840,7 +843,8 @@ namespace zenteVo
             Content = layout;
 
             // Start state: what the code shows on demand starts hidden, or collapsed where the code
-            // collapses it. The header, footer, menu and the dashboard stay visible.
+            // collapses it. The header, footer, menu and the dashboard stay visible. The stop
+            // confirmations' marker words are read by the code, never shown.
             foreach (UIElement element in new UIElement[]
             {
                 optimizepanel, scanpanel, tempCircleload, temptotfile, tempSkip, tempok, CacheCircleload, Cachetotfile, CacheSkip, Cacheok,
@@ -865,7 +869,7 @@ namespace zenteVo
                 cleenresultall, tempresult1, cacheresult1, searchresult1, logresult1, Prefetchresult1, recentresult1, errorresult1, thumbnialresult1, notfix,
                 usedpanelitemlist, listBoxtemp1, listBoxcacheresult1, listBoxsearchresult1, listBoxlogresult1, listBoxPrefetchresult1, listBoxrecentresult1, listBoxerrorresult1, listBoxthumbnialresult1, ChromeCircleload,
                 BrowserSummarypanel, Operaresult, BrowserCleenPanel, BrowserCleenStop, Chromeresult1, Explorerresult1, Firefoxresult1, Operaresult1, Browsernotfix, shadow,
-                rectanglenoti1, BrowseronAllpanel
+                rectanglenoti1, BrowseronAllpanel, typestop, typeBrowserstop
             })
             {
                 element.Visibility = Visibility.Collapsed;
@@ -918,6 +922,11 @@ namespace zenteVo
             {
                 list.MaxHeight = 200;
             }
+
+            // The footer image has a size, so it takes the click that opens the site.
+            numbericon.Source = new BitmapImage(new Uri("Images/numbericon.png", UriKind.Relative));
+            numbericon.Width = 24;
+            numbericon.Height = 24;
 
             // Captions of the controls whose text the code never sets.
             firstCaption.Text = "Browser Cleaner";
