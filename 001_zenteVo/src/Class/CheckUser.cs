@@ -11,7 +11,8 @@ namespace zenteVo.Class
             int a = 0;
             try
             {
-                SqlConnection connection = ClassCon.Connection();
+                using (SqlConnection connection = ClassCon.Connection())
+                {
                 connection.Open();
                 SqlCommand cmdSql = new SqlCommand("select * from UserDetails WHERE Email=@Email", connection);
                 cmdSql.Parameters.AddWithValue("@Email", (object)testname ?? string.Empty);
@@ -23,6 +24,7 @@ namespace zenteVo.Class
                     a = 1;
                 }
                 return a;
+                }
             }
             catch
             {
@@ -34,7 +36,8 @@ namespace zenteVo.Class
             int a = 0;
             try
             {
-                SqlConnection connection = ClassCon.Connection();
+                using (SqlConnection connection = ClassCon.Connection())
+                {
                 connection.Open();
                 SqlCommand cmdSql = new SqlCommand("select * from UserDetails WHERE PlanPrice=@PlanPrice", connection);
                 cmdSql.Parameters.AddWithValue("@PlanPrice", (object)testname ?? string.Empty);
@@ -46,6 +49,7 @@ namespace zenteVo.Class
                     a = 1;
                 }
                 return a;
+                }
             }
             catch
             {
