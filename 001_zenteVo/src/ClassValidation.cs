@@ -20,7 +20,7 @@ namespace zenteVo
 
         public static bool IsValidMailAddress2(string mailAddress)
         {
-            return Regex.IsMatch(mailAddress, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+            return Regex.IsMatch(mailAddress, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
         }
     }
 }
