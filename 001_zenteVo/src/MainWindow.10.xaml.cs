@@ -108,7 +108,17 @@ namespace zenteVo
                     }
                     else
                     {
-                        IEnumerable<string> Files = Directory.GetFiles(prefetch, "*.pf", SearchOption.AllDirectories);
+                        IEnumerable<string> Files = Enumerable.Empty<string>();
+                        try
+                        {
+                            Files = Directory.GetFiles(prefetch, "*.pf", SearchOption.AllDirectories);
+                        }
+                        catch (IOException)
+                        {
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                        }
                         if (Files.Count() != 0)
                         {
                             prefetchskip1 = 0;
