@@ -228,7 +228,7 @@ namespace zenteVo
                     // the summary panel here.
                     if (subscan == 1)//빠른스캔했을때
                     {
-                        IEnumerable<string> files = Directory.GetFiles(ThumbnailCache, "*.*", SearchOption.AllDirectories);
+                        IEnumerable<string> files = Directory.Exists(ThumbnailCache) ? Directory.GetFiles(ThumbnailCache, "*.*", SearchOption.AllDirectories) : new string[0];
                         if (files.Count() != 0)
                         {
                             var randomitem = new Random();
@@ -278,7 +278,7 @@ namespace zenteVo
                     else//빠른스캔 안했을때
                     {
 
-                        IEnumerable<string> files = Directory.GetFiles(ThumbnailCache, "*.*", SearchOption.AllDirectories);
+                        IEnumerable<string> files = Directory.Exists(ThumbnailCache) ? Directory.GetFiles(ThumbnailCache, "*.*", SearchOption.AllDirectories) : new string[0];
 
                         if (files.Count() != 0)
                         {
