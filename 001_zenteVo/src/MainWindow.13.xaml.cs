@@ -407,7 +407,7 @@ namespace zenteVo
                             int tempointclearlen = int.Parse(Errortotclen.Text) + 1;//カウントを1つ上げる
                             this.Errortotclen.Text = tempointclearlen.ToString();//画面に表示する。
                         }
-                        catch (System.IO.IOException e)
+                        catch
                         {
                             listBoxerrorresult1.Items.Add(strfilepath);
                             int tempointusedlen = int.Parse(ErrortotUsed.Text) + 1;//カウントを1つ上げる
