@@ -278,7 +278,7 @@ namespace zenteVo
         {
             string file1 = Path.GetFileName(file);
 
-            internetfilecount.Content = (i + 1);
+            internetfilecount.Content = i;
             Browsermaincircle.Value = pro1;
             BrowsersearchFileName.Text = file1;
 
@@ -511,9 +511,10 @@ namespace zenteVo
                             e.Cancel = true;
                             return;
                         }
+                        per2++;
 
                         UpdateMyDelegatedelegate3 up = new UpdateMyDelegatedelegate3(UpdateMyDelegateLabel3);
-                        allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, count, file, per);
+                        allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, per2, file, per);
                     }
                 }
             }
@@ -523,7 +524,7 @@ namespace zenteVo
         {
 
             string file1 = Path.GetFileName(file);
-            Firefoxfilecount.Content = (i + 1);
+            Firefoxfilecount.Content = i;
             Browsermaincircle.Value = pro3;
             listBoxfirefox.Items.Add(file);
             BrowsersearchFileName.Text = file1;
@@ -625,8 +626,9 @@ namespace zenteVo
                                 e.Cancel = true;
                                 return;
                             }
+                            per2++;
                             UpdateMyDelegatedelegate2 up = new UpdateMyDelegatedelegate2(UpdateMyDelegateLabel2);
-                            allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, count, file, per);
+                            allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, per2, file, per);
                         }
                     }
                 }
@@ -662,8 +664,9 @@ namespace zenteVo
                                 e.Cancel = true;
                                 return;
                             }
+                            per2++;
                             UpdateMyDelegatedelegate2 up = new UpdateMyDelegatedelegate2(UpdateMyDelegateLabel2);
-                            allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, count, file, per);
+                            allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, per2, file, per);
 
                         }
                     }
@@ -698,8 +701,9 @@ namespace zenteVo
                                 e.Cancel = true;
                                 return;
                             }
+                            per2++;
                             UpdateMyDelegatedelegate2 up = new UpdateMyDelegatedelegate2(UpdateMyDelegateLabel2);
-                            allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, count, file, per);
+                            allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, per2, file, per);
                         }
                     }
                 }
@@ -733,8 +737,9 @@ namespace zenteVo
                                 e.Cancel = true;
                                 return;
                             }
+                            per2++;
                             UpdateMyDelegatedelegate2 up = new UpdateMyDelegatedelegate2(UpdateMyDelegateLabel2);
-                            allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, count, file, per);
+                            allsta.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, up, per2, file, per);
 
                         }
                     }
