@@ -59,7 +59,7 @@ namespace zenteVo
                     string resulttext1 = this.Resources["lblresulttext1"] as string;
                     string txtoperaFile = this.Resources["txtoperaFile"] as string;
 
-                    Firefoxresult.SizeText = txtoperaFile + "(" + Operafilecount.Content.ToString() + ") " + ToFileSizeValue.ToString();
+                    Operaresult.SizeText = txtoperaFile + "(" + Operafilecount.Content.ToString() + ") " + ToFileSizeValue.ToString();
                     Operaresult.Text = Operafilecount.Content.ToString() + " " + resulttext + " " + ToFileSizeValue + " " + resulttext1;
                 }
                 // A newly created worker is never busy, so the summary step starts once per
