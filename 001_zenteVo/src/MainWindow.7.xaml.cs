@@ -45,16 +45,16 @@ namespace zenteVo
             // scan all leave the tile in the same state.
             cache.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#2A374B"));
          
-            // Cancelled is true only when DoWork set e.Cancel. An exception caught inside DoWork
-            // arrives here as a normal completion, so it takes this branch too.
-            if (!e.Cancelled)
+            // Cancelled is true only when DoWork set e.Cancel. An exception from DoWork arrives
+            // here in e.Error and is handled like a cancel below.
+            if (!e.Cancelled && e.Error == null)
             {
                 if (Cachefilecount.Content == "0")
                 {
                     if (subscan == 1)
                     {
 
-                        var files = Directory.GetFiles(temp_file_path1, "*.*", SearchOption.AllDirectories);
+                        var files = Directory.Exists(temp_file_path1) ? Directory.GetFiles(temp_file_path1, "*.*", SearchOption.AllDirectories) : new string[0];
                         if (files.Count() != 0)
                         {
                             var demorandom = new Random();
@@ -105,7 +105,7 @@ namespace zenteVo
                     }
                     else
                     {
-                        var files = Directory.GetFiles(temp_file_path1, "*.*", SearchOption.AllDirectories);
+                        var files = Directory.Exists(temp_file_path1) ? Directory.GetFiles(temp_file_path1, "*.*", SearchOption.AllDirectories) : new string[0];
                         if (files.Count() != 0)
                         {
                             var demorandom = new Random();
@@ -397,8 +397,8 @@ namespace zenteVo
                 }
                 else
                 {
-                    // Otherwise the cancel came from the skip button. The tile shows the skip
-                    // marker and the chain moves on.
+                    // Otherwise the cancel came from the skip button, or the scan failed. The tile
+                    // shows the skip marker and the chain moves on.
                     cacheresult.Visibility = Visibility.Collapsed;
                     CacheSkip.Visibility = Visibility.Visible;
                     CacheCircleload.Visibility = Visibility.Hidden;
@@ -581,7 +581,7 @@ namespace zenteVo
         /// <summary>
         /// Lists every file under temp_file_path1, including subfolders. For each file it computes
         /// a 0–100 progress value and posts the file to Cachework113 on the UI thread. Any
-        /// exception ends the scan silently through the catch below.
+        /// exception ends the scan and is passed on to the completion handler by the catch below.
         /// </summary>
         private void Cachework_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -707,14 +707,16 @@ namespace zenteVo
             catch
             {
 
-                // An exception here, for example from listing a folder that cannot be read, is not
-                // passed on. The worker completes as if it had finished normally.
+                // An exception here, for example from listing a folder that cannot be read, is
+                // passed on, so the completion handler receives it in e.Error. The step counts
+                // as skipped.
+                cacheskip1 = 1;
                 var demo = 1;
                 tempfilecount.Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action<int>)((item) =>
                 {
                     Cacheworkdemo1(item);
                 }), demo);
-
+                throw;
             }
 
 
