@@ -90,7 +90,7 @@ namespace zenteVo
                 {
                     if (subscan == 1)
                     {
-                        IEnumerable<string> files1 = Directory.GetFiles(Searchhistory, "*.*", SearchOption.AllDirectories);
+                        IEnumerable<string> files1 = Directory.Exists(Searchhistory) ? Directory.GetFiles(Searchhistory, "*.*", SearchOption.AllDirectories) : Enumerable.Empty<string>();
                         if (files1.Count() != 0)
                         {
                             Random rnd1 = new Random();
@@ -146,7 +146,7 @@ namespace zenteVo
                     }
                     else
                     {
-                        IEnumerable<string> files = Directory.GetFiles(Searchhistory, "*.*", SearchOption.AllDirectories);
+                        IEnumerable<string> files = Directory.Exists(Searchhistory) ? Directory.GetFiles(Searchhistory, "*.*", SearchOption.AllDirectories) : Enumerable.Empty<string>();
                         if (files.Count() != 0)
                         {
                             Random rnd = new Random();
