@@ -49,10 +49,11 @@ namespace zenteVo
                     // count.
                     if (subscan == 1)
                     {
-                        // GetFiles returns a finished array, so the repeated Count() calls do not
-                        // enumerate again. It throws if Log2 is null or missing, or if any
-                        // subfolder is unreadable, because AllDirectories walks the whole tree.
-                        IEnumerable<string> filelog = Directory.GetFiles(Log2, "*.log", SearchOption.AllDirectories);
+                        // ListReadableFiles returns a finished list, so the repeated Count() calls
+                        // do not enumerate again. It throws if Log2 is null. A missing Log2 gives an
+                        // empty list, and folders that cannot be read are passed over while the
+                        // whole tree is walked.
+                        IEnumerable<string> filelog = ListReadableFiles(Log2, "*.log");
                         if (filelog.Count() != 0)
                         {
                             // Logskip1 is 0 when log results exist. The empty and skip paths set
@@ -67,10 +68,9 @@ namespace zenteVo
                             // concatenation treats null as empty, so the text still builds.
                             string lblresult = this.Resources["lblresulttext"] as string;
                             string lblresult1 = this.Resources["lblresulttext1"] as string;
-                            Random Recordf = new Random();
-                            int randomSizef = Recordf.Next(5, 50);
+                            long totalSizef = filelog.Sum(f => new FileInfo(f).Length);
                             logresult.Visibility = Visibility.Visible;
-                            double valuelog3 = Convert.ToDouble(randomSizef);
+                            double valuelog3 = Convert.ToDouble(totalSizef);
                             String SizeLog3 = ToFileSize(valuelog3).ToString();
                             logresult.SizeText = SizeLog3.ToString();
                             // The space between lblresult and the size must come from the resource
@@ -107,7 +107,7 @@ namespace zenteVo
                     }
                     else
                     {
-                        IEnumerable<string> filelog = Directory.GetFiles(Log2, "*.log", SearchOption.AllDirectories);
+                        IEnumerable<string> filelog = ListReadableFiles(Log2, "*.log");
                         if (filelog.Count() != 0)
                         {
                             Logskip1 = 0;
@@ -121,10 +121,9 @@ namespace zenteVo
                             // In a chained run the size text is prefixed with this caption and the
                             // count, for example "<caption> (12) <size>".
                             string lblresults = this.Resources["btnoptimize4"] as string;
-                            Random Recordf = new Random();
-                            int randomSizef = Recordf.Next(5, 50);
+                            long totalSizef = filelog.Sum(f => new FileInfo(f).Length);
                             logresult.Visibility = Visibility.Visible;
-                            double valuelog3 = Convert.ToDouble(randomSizef);
+                            double valuelog3 = Convert.ToDouble(totalSizef);
                             String SizeLog3 = ToFileSize(valuelog3).ToString();
                             logresult.SizeText = lblresults + " (" + filelog.Count() + ") " + SizeLog3.ToString();
                             logresult.Text = filelog.Count() + " " + lblresult + SizeLog3 + " " + lblresult1;
@@ -438,6 +437,36 @@ namespace zenteVo
             // CancelAsync only requests a stop, and the completion handler runs later. It throws
             // if Log was never created or does not support cancellation.
             this.Log.CancelAsync();
+        }
+
+        /// <summary>
+        /// Lists the files under root that match pattern, including subfolders. A folder that is
+        /// missing or cannot be read is passed over instead of ending the listing.
+        /// </summary>
+        private static List<string> ListReadableFiles(string root, string pattern)
+        {
+            List<string> found = new List<string>();
+            Stack<string> dirs = new Stack<string>();
+            dirs.Push(root);
+            while (dirs.Count > 0)
+            {
+                string dir = dirs.Pop();
+                try
+                {
+                    found.AddRange(Directory.GetFiles(dir, pattern));
+                    foreach (string sub in Directory.GetDirectories(dir))
+                    {
+                        dirs.Push(sub);
+                    }
+                }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+            }
+            return found;
         }
     }
 }
