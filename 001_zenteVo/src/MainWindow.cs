@@ -45,9 +45,9 @@ namespace zenteVo
                     // full scan also puts the btnoptimize6 label into SizeText.
                     if (subscan == 1)
                     {
-                        // This recount runs on the UI thread with no Directory.Exists check, so
-                        // recent_path must exist here or GetFiles throws.
-                        var dire = Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories);
+                        // This recount runs on the UI thread, so a missing recent_path counts as
+                        // an empty folder.
+                        var dire = Directory.Exists(recent_path) ? Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories) : new string[0];
                         if (dire.Count() != 0)
                         {
                             Random r = new Random();
@@ -62,7 +62,7 @@ namespace zenteVo
                             var t1 = Resources["lblresulttext1"] as string;
 
                             recentresult.Visibility = System.Windows.Visibility.Visible;
-                            double s = System.Convert.ToDouble(selectnum);
+                            double s = dire.Sum(f => { var fi = new FileInfo(f); return fi.Exists ? (double)fi.Length : 0; });
                             String text = ToFileSize(s).ToString();
                             recentresult.SizeText = text.ToString();
                             recentresult.Text = dire.Count() + " " + t + text + " " + t1;
@@ -101,7 +101,7 @@ namespace zenteVo
                     }
                     else
                     {
-                        var dire = Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories);
+                        var dire = Directory.Exists(recent_path) ? Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories) : new string[0];
                         if (dire.Count() != 0)
                         {
                             Random r = new Random();
@@ -113,7 +113,7 @@ namespace zenteVo
                             var selectfiletype = Resources["btnoptimize6"] as string;
 
                             recentresult.Visibility = System.Windows.Visibility.Visible;
-                            double s = System.Convert.ToDouble(selectnum);
+                            double s = dire.Sum(f => { var fi = new FileInfo(f); return fi.Exists ? (double)fi.Length : 0; });
                             String text = ToFileSize(s).ToString();
                             recentresult.SizeText = selectfiletype + " (" + text.ToString() + ") " + text.ToString();
                             recentresult.Text = dire.Count() + " " + t + text + " " + t1;
@@ -364,7 +364,7 @@ namespace zenteVo
                 if (Directory.Exists(recent_path))
                 {
                     // GetFiles throws on a subfolder it cannot read. The catch below takes it, so
-                    // the worker completes without e.Error and without e.Cancelled.
+                    // the worker completes as cancelled.
                     IEnumerable<string> dire = Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories);
 
                     if (dire.Count() != 0)
@@ -450,8 +450,8 @@ namespace zenteVo
                     }
                 }else
                         {
-                            // A missing folder takes the same route, and the completion handler's
-                            // GetFiles then runs against a path that does not exist.
+                            // A missing folder takes the same route, and the completion handler
+                            // then counts it as empty.
                             int pro1 = 1;
                             RecentFileworkdemo delObj1 = new RecentFileworkdemo(RecentFileworkdemo1);
                             tempfilecount.Dispatcher.BeginInvoke(DispatcherPriority.Normal, delObj1, pro1);
@@ -459,8 +459,10 @@ namespace zenteVo
             }
             catch
             {
-                // Any exception in the scan ends the worker normally. The completion handler then
-                // decides from the count label alone.
+                // Any exception in the scan ends the worker as cancelled, so the completion
+                // handler treats the step as skipped.
+                RecentFileskip1 = 1;
+                e.Cancel = true;
                 int pro1 = 3;
                 RecentFileworkdemo delObj1 = new RecentFileworkdemo(RecentFileworkdemo1);
                 tempfilecount.Dispatcher.BeginInvoke(DispatcherPriority.Normal, delObj1, pro1);
