@@ -89,10 +89,9 @@ namespace zenteVo
                 int totalfiles = 0;
                 if (Directory.Exists(temp_file_path))
                 {
-                    // With AllDirectories, one unreadable subfolder makes GetFiles throw. The
-                    // outer catch then ends the pass, skipping later folders, the status and
-                    // notices.
-                    IEnumerable<string> items = Directory.GetFiles(temp_file_path, "*.*", SearchOption.AllDirectories);
+                    // A subfolder that cannot be read is passed over, so the pass goes on to
+                    // the later folders, the status and notices.
+                    IEnumerable<string> items = ListReadableFiles(temp_file_path, "*.*");
                     if (items != null && items.ToList().Count != 0)
                     {
                         // File01 is reset per folder so each tile gets only its own count.
@@ -111,7 +110,7 @@ namespace zenteVo
 
                 if (Directory.Exists(temp_file_path1))
                 {
-                    IEnumerable<string> items1 = Directory.GetFiles(temp_file_path1, "*.*", SearchOption.AllDirectories);
+                    IEnumerable<string> items1 = ListReadableFiles(temp_file_path1, "*.*");
                     if (items1.Count() != 0)
                     {
                         File01 = 0;
@@ -126,7 +125,7 @@ namespace zenteVo
 
                 if (Directory.Exists(Searchhistory))
                 {
-                    IEnumerable<string> items2 = Directory.GetFiles(Searchhistory, "*.*", SearchOption.AllDirectories);
+                    IEnumerable<string> items2 = ListReadableFiles(Searchhistory, "*.*");
                     if (items2.Count() != 0)
                     {
                         File01 = 0;
@@ -141,7 +140,7 @@ namespace zenteVo
                 if (Directory.Exists(Log2))
                 {
                     // Only .log files are counted in this folder.
-                    IEnumerable<string> items3 = Directory.GetFiles(Log2, "*.log", SearchOption.AllDirectories);
+                    IEnumerable<string> items3 = ListReadableFiles(Log2, "*.log");
                     if (items3.Count() != 0)
                     {
                         File01 = 0;
@@ -157,7 +156,7 @@ namespace zenteVo
                 if (Directory.Exists(prefetch))
                 {
                     // Only .pf files are counted in this folder.
-                    IEnumerable<string> items4 = Directory.GetFiles(prefetch, "*.pf", SearchOption.AllDirectories);
+                    IEnumerable<string> items4 = ListReadableFiles(prefetch, "*.pf");
                     if (items4.Count() != 0)
                     {
                         File01 = 0;
@@ -171,7 +170,7 @@ namespace zenteVo
                 }
                 if (Directory.Exists(recent_path))
                 {
-                    IEnumerable<string> items5 = Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories);
+                    IEnumerable<string> items5 = ListReadableFiles(recent_path, "*.*");
                     if (items5.Count() != 0)
                     {
                         File01 = 0;
@@ -186,7 +185,7 @@ namespace zenteVo
 
                 if (Directory.Exists(windowsErrorReporting))
                 {
-                    IEnumerable<string> items6 = Directory.GetFiles(windowsErrorReporting, "*.*", SearchOption.AllDirectories);
+                    IEnumerable<string> items6 = ListReadableFiles(windowsErrorReporting, "*.*");
                     if (items6.Count() != 0)
                     {
                         File01 = 0;
@@ -201,7 +200,7 @@ namespace zenteVo
 
                 if (Directory.Exists(ThumbnailCache))
                 {
-                    IEnumerable<string> items7 = Directory.GetFiles(ThumbnailCache, "*.*", SearchOption.AllDirectories);
+                    IEnumerable<string> items7 = ListReadableFiles(ThumbnailCache, "*.*");
                     if (items7.Count() != 0)
                     {
                         File01 = 0;
