@@ -56,11 +56,11 @@ namespace zenteVo
                     // added to, and no further scan is started.
                     if (subscan == 1)
                     {
-                        var missfiles = Directory.GetFiles(temp_file_path, "*.*", SearchOption.AllDirectories);
+                        var missfiles = ListTempFiles();
                         if (missfiles.Count() != 0)
                         {
                             Random simulatedProgress = new Random();
-                            var size = (simulatedProgress.Next(5, 50));
+                            var size = SumTempFileSizes(missfiles);
                             tempfilecount.Content = missfiles.Count();
                             tempCircleload.Visibility = Visibility.Hidden;
                             temptotfile.Content = missfiles.Count();
@@ -108,11 +108,11 @@ namespace zenteVo
                     }
                     else
                     {
-                        var missfiles = Directory.GetFiles(temp_file_path, "*.*", SearchOption.AllDirectories);
+                        var missfiles = ListTempFiles();
                         if (missfiles.Count() != 0)
                         {
                             Random simulatedProgress = new Random();
-                            var size = (simulatedProgress.Next(5, 50));
+                            var size = SumTempFileSizes(missfiles);
                             tempfilecount.Content = missfiles.Count();
                             tempCircleload.Visibility = Visibility.Hidden;
                             temptotfile.Content = missfiles.Count();
@@ -773,6 +773,42 @@ namespace zenteVo
         private void tempWorkerClean1demo1(int i)
         {
 
+        }
+
+        /// <summary>
+        /// Lists every file under temp_file_path; a listing that throws is treated as empty,
+        /// as the worker does.
+        /// </summary>
+        private string[] ListTempFiles()
+        {
+            try
+            {
+                return Directory.GetFiles(temp_file_path, "*.*", SearchOption.AllDirectories);
+            }
+            catch
+            {
+                return new string[0];
+            }
+        }
+
+        /// <summary>
+        /// Sums the lengths in bytes of the given files; a file that is gone or unreadable
+        /// counts as 0 bytes.
+        /// </summary>
+        private long SumTempFileSizes(string[] files)
+        {
+            long total = 0;
+            foreach (var file in files)
+            {
+                try
+                {
+                    total += new FileInfo(file).Length;
+                }
+                catch
+                {
+                }
+            }
+            return total;
         }
 
         /// <summary>
