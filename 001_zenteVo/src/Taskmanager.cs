@@ -456,7 +456,15 @@ namespace zenteVo
                                     {
                                         Process p = process1;
                                         this.listbox1.ItemsSource = null;
-                                        p.Kill();
+                                        try
+                                        {
+                                            p.Kill();
+                                        }
+                                        catch
+                                        {
+                                            string dialog = "System Problems";
+                                            bool ok = this.ModalDialog.ShowHandlerDialog(dialog);
+                                        }
                                         // The list is rebuilt after every single kill, not once at
                                         // the end.
                                         this.load();
@@ -509,7 +517,15 @@ namespace zenteVo
                                             Process p = process1;
                                             this.listbox1.ItemsSource = null;
 
-                                            p.Kill();
+                                            try
+                                            {
+                                                p.Kill();
+                                            }
+                                            catch
+                                            {
+                                                string dialog = "System Problems";
+                                                bool ok = this.ModalDialog.ShowHandlerDialog(dialog);
+                                            }
                                             this.load();
                                         }
                                     }
