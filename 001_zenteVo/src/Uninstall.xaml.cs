@@ -168,7 +168,7 @@ namespace zenteVo
                         string productName = objtest.Test1.ToString();                       
 
 
-                        RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("Microsoft").OpenSubKey("Windows").OpenSubKey("CurrentVersion").OpenSubKey("Installer").OpenSubKey("UserData").OpenSubKey("S-1-5-18").OpenSubKey("Products");
+                        RegistryKey key = OpenLocalMachine().OpenSubKey("SOFTWARE").OpenSubKey("Microsoft").OpenSubKey("Windows").OpenSubKey("CurrentVersion").OpenSubKey("Installer").OpenSubKey("UserData").OpenSubKey("S-1-5-18").OpenSubKey("Products");
 
                         string[] SubKeyNames = key.GetSubKeyNames();
                         string productvalue = "";
@@ -176,8 +176,8 @@ namespace zenteVo
                         // length ends the loop.
                         for (int c = 0; c < SubKeyNames.Length; c++)
                         {
-                            RegistryKey key4 = key.OpenSubKey(SubKeyNames[c]).OpenSubKey("InstallProperties");
-                            if (key4.GetValue("DisplayName").ToString() == productName)
+                            RegistryKey key4 = key.OpenSubKey(SubKeyNames[c] + @"\InstallProperties");
+                            if (key4 != null && Convert.ToString(key4.GetValue("DisplayName")) == productName)
                             {
                                 var uncommand = key4.GetValue("UninstallString");
                                 // With no UninstallString, productvalue stays empty and the
@@ -269,14 +269,14 @@ namespace zenteVo
                             zenteVo.Uninstall.Test objtest = (zenteVo.Uninstall.Test)objbutton.DataContext;
                             string productName = objtest.Test1.ToString();
 
-                            RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("Microsoft").OpenSubKey("Windows").OpenSubKey("CurrentVersion").OpenSubKey("Installer").OpenSubKey("UserData").OpenSubKey("S-1-5-18").OpenSubKey("Products");
+                            RegistryKey key = OpenLocalMachine().OpenSubKey("SOFTWARE").OpenSubKey("Microsoft").OpenSubKey("Windows").OpenSubKey("CurrentVersion").OpenSubKey("Installer").OpenSubKey("UserData").OpenSubKey("S-1-5-18").OpenSubKey("Products");
 
                             string[] SubKeyNames = key.GetSubKeyNames();
                             string productvalue = "";
                             for (int c = 0; c < SubKeyNames.Length; c++)
                             {
-                                RegistryKey key4 = key.OpenSubKey(SubKeyNames[c]).OpenSubKey("InstallProperties");
-                                if (key4.GetValue("DisplayName").ToString() == productName)
+                                RegistryKey key4 = key.OpenSubKey(SubKeyNames[c] + @"\InstallProperties");
+                                if (key4 != null && Convert.ToString(key4.GetValue("DisplayName")) == productName)
                                 {
                                     var uncommand = key4.GetValue("UninstallString");
                                     if (uncommand == null)
@@ -333,6 +333,18 @@ namespace zenteVo
                 }
 
             }
+        }
+
+        /// <summary>
+        /// Opens the same local machine registry view that the listing worker reads.
+        /// </summary>
+        private static RegistryKey OpenLocalMachine()
+        {
+            if (Directory.Exists(@"C:\Windows\SysWOW64"))
+            {
+                return RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+            }
+            return Registry.LocalMachine;
         }
 
         /// <summary>
