@@ -213,16 +213,22 @@ namespace zenteVo
             if (ctl.Status.Equals(System.ServiceProcess.ServiceControllerStatus.Stopped) || ctl.Status.Equals(ServiceControllerStatus.StopPending))
             {
                 ctl.Start();
-                lst.Items.Clear();
-                MyWorker.WorkerSupportsCancellation = true;
-                MyWorker.RunWorkerAsync();
+                if (!MyWorker.IsBusy)
+                {
+                    lst.Items.Clear();
+                    MyWorker.WorkerSupportsCancellation = true;
+                    MyWorker.RunWorkerAsync();
+                }
             }
             else
             {
                 ctl.Stop();
-                lst.Items.Clear();
-                MyWorker.WorkerSupportsCancellation = true;
-                MyWorker.RunWorkerAsync();
+                if (!MyWorker.IsBusy)
+                {
+                    lst.Items.Clear();
+                    MyWorker.WorkerSupportsCancellation = true;
+                    MyWorker.RunWorkerAsync();
+                }
             }
         }
         private void expirebutton_Click_1(object sender, RoutedEventArgs e)
