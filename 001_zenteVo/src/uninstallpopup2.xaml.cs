@@ -80,7 +80,7 @@ namespace zenteVo
                         if (product["Name"].ToString() == ps)
                         {
                             object ret = product.InvokeMethod("Uninstall", null);
-                            return (bool)ret;
+                            return Convert.ToUInt32(ret) == 0;
                         }
                     }
                     catch
