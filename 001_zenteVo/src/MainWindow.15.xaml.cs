@@ -251,7 +251,7 @@ namespace zenteVo
             string sname = System.IO.Path.GetFileName(file);
             string b = file.ToString();
 
-            Chromefilecount.Content = i + 1;
+            Chromefilecount.Content = i;
             Browsermaincircle.Value = pro;
             listBoxChorm.Items.Add(file);
             BrowsersearchFileName.Text = sname;
