@@ -103,16 +103,15 @@ namespace zenteVo
         }
 
         /// <summary>
-        /// The Opera scan worker posts this to the UI thread once for each file found. i is
-        /// zero-based, so i + 1 is the count so far: the third file posts i = 2 and the label shows
-        /// 3.
+        /// The Opera scan worker posts this to the UI thread once for each file found. i is the
+        /// count so far: the third file posts i = 3 and the label shows 3.
         /// </summary>
         private void UpdateMyDelegateLabel2(int i, string file, int pro2)
         {
 
             var filename = Path.GetFileName(file);
             String file1 = file.ToString();
-            this.Operafilecount.Content = (i + 1);
+            this.Operafilecount.Content = i;
             this.listBoxopera.Items.Add(file);
             this.Browsermaincircle.Value = pro2;
             this.BrowsersearchFileName.Text = filename;
