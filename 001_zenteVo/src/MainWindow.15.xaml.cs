@@ -643,7 +643,6 @@ namespace zenteVo
                 }
 
                 int k = 0;
-                int value11 = 0;
                 int pro1 = 0;
                 if (System.IO.Directory.Exists(GooglePathExtall))
                 {
@@ -661,7 +660,7 @@ namespace zenteVo
                                 Thread.Sleep(10);
                                 k = k + 1;
                                 FilesTotal = filesListforBrowserCache.Count();
-                                value11 = value11 + 1;
+                                value = value + 1;
                                 // In the profile-file passes the progress is reported as full from
                                 // the first match, because the set of matching files is small and
                                 // not counted in advance.
@@ -673,7 +672,7 @@ namespace zenteVo
                                 }
 
                                 UpdateMyDelegatedelegate updateDelegate = new UpdateMyDelegatedelegate(UpdateMyDelegateLabel);
-                                allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, value11, new object[2] { s, pro1 });
+                                allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, value, new object[2] { s, pro1 });
                             }
                         }
                     }
@@ -689,9 +688,9 @@ namespace zenteVo
                             var filename = System.IO.Path.GetFileNameWithoutExtension(s);
                             if (filename == "History" || filename == "History-journal" || filename == "History Provider Cache")
                             {
-                                // In these passes the count argument is the constant 1, not a
-                                // running total.
-                                pro = 1;
+                                // In these passes the count argument goes on from the running
+                                // total.
+                                value = value + 1;
                                 int pro12 = 100;
                                 if (MyWorker.CancellationPending == true)
                                 {
@@ -700,7 +699,7 @@ namespace zenteVo
                                 }
 
                                 UpdateMyDelegatedelegate updateDelegate = new UpdateMyDelegatedelegate(UpdateMyDelegateLabel);
-                                allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, pro, new object[2] { s, pro12 });
+                                allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, value, new object[2] { s, pro12 });
                             }
                         }
                     }
@@ -715,7 +714,7 @@ namespace zenteVo
                             // without extension.
                             if (filename == "Bookmarks")
                             {
-                                pro = 1;
+                                value = value + 1;
                                 int pro12 = 100;
                                 if (MyWorker.CancellationPending == true)
                                 {
@@ -724,7 +723,7 @@ namespace zenteVo
                                 }
 
                                 UpdateMyDelegatedelegate updateDelegate = new UpdateMyDelegatedelegate(UpdateMyDelegateLabel);
-                                allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, pro, new object[2] { s, pro12 });
+                                allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, value, new object[2] { s, pro12 });
                             }
                         }
                     }
@@ -738,7 +737,7 @@ namespace zenteVo
                             // Saved logins cover the database and its journal file.
                             if (filename == "Login Data" || filename == "Login Data-journal")
                             {
-                                pro = 1;
+                                value = value + 1;
                                 int pro12 = 100;
                                 if (MyWorker.CancellationPending == true)
                                 {
@@ -747,7 +746,7 @@ namespace zenteVo
                                 }
 
                                 UpdateMyDelegatedelegate updateDelegate = new UpdateMyDelegatedelegate(UpdateMyDelegateLabel);
-                                allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, pro, new object[2] { s, pro12 });
+                                allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, value, new object[2] { s, pro12 });
                             }
                         }
                     }
@@ -764,7 +763,7 @@ namespace zenteVo
                             var s = tefile;
                             var filename = System.IO.Path.GetFileNameWithoutExtension(s);
 
-                            pro = 1;
+                            value = value + 1;
                             int pro12 = 100;
                             if (MyWorker.CancellationPending == true)
                             {
@@ -773,7 +772,7 @@ namespace zenteVo
                             }
 
                             UpdateMyDelegatedelegate updateDelegate = new UpdateMyDelegatedelegate(UpdateMyDelegateLabel);
-                            allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, pro, new object[2] { s, pro12 });
+                            allsta.Dispatcher.BeginInvoke(DispatcherPriority.Normal, updateDelegate, value, new object[2] { s, pro12 });
                             
                         }
                     }
