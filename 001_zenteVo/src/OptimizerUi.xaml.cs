@@ -1,5 +1,6 @@
 using zenteVo.Customtool;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
@@ -56,11 +57,10 @@ namespace zenteVo
                     // added to, and no further scan is started.
                     if (subscan == 1)
                     {
-                        var missfiles = ListTempFiles();
+                        var missfiles = ListReadableFiles(temp_file_path, "*.*");
                         if (missfiles.Count() != 0)
                         {
-                            Random simulatedProgress = new Random();
-                            var size = SumTempFileSizes(missfiles);
+                            var size = SumFileSizes(missfiles);
                             tempfilecount.Content = missfiles.Count();
                             tempCircleload.Visibility = Visibility.Hidden;
                             temptotfile.Content = missfiles.Count();
@@ -108,11 +108,10 @@ namespace zenteVo
                     }
                     else
                     {
-                        var missfiles = ListTempFiles();
+                        var missfiles = ListReadableFiles(temp_file_path, "*.*");
                         if (missfiles.Count() != 0)
                         {
-                            Random simulatedProgress = new Random();
-                            var size = SumTempFileSizes(missfiles);
+                            var size = SumFileSizes(missfiles);
                             tempfilecount.Content = missfiles.Count();
                             tempCircleload.Visibility = Visibility.Hidden;
                             temptotfile.Content = missfiles.Count();
@@ -776,26 +775,10 @@ namespace zenteVo
         }
 
         /// <summary>
-        /// Lists every file under temp_file_path; a listing that throws is treated as empty,
-        /// as the worker does.
-        /// </summary>
-        private string[] ListTempFiles()
-        {
-            try
-            {
-                return Directory.GetFiles(temp_file_path, "*.*", SearchOption.AllDirectories);
-            }
-            catch
-            {
-                return new string[0];
-            }
-        }
-
-        /// <summary>
         /// Sums the lengths in bytes of the given files; a file that is gone or unreadable
         /// counts as 0 bytes.
         /// </summary>
-        private long SumTempFileSizes(string[] files)
+        private long SumFileSizes(IEnumerable<string> files)
         {
             long total = 0;
             foreach (var file in files)
