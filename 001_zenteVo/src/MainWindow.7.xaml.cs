@@ -54,18 +54,16 @@ namespace zenteVo
                     if (subscan == 1)
                     {
 
-                        var files = Directory.Exists(temp_file_path1) ? Directory.GetFiles(temp_file_path1, "*.*", SearchOption.AllDirectories) : new string[0];
+                        var files = ListReadableFiles(temp_file_path1, "*.*");
                         if (files.Count() != 0)
                         {
-                            var demorandom = new Random();
-                            var valuedemorandom = demorandom.Next(5, 50);
                             Cachefilecount.Content = files.Count();
                             // 0 marks the category as having items to clean.
                             cacheskip1 = 0;
                             var lblresulttext = this.Resources["lblresulttext"] as string;
                             var lblresulttext1 = this.Resources["lblresulttext1"] as string;
                             cacheresult.Visibility = Visibility.Visible;
-                            double valuesizedemorandom = Convert.ToDouble(valuedemorandom);
+                            double valuesizedemorandom = Convert.ToDouble(SumFileSizes(files));
                             var valuesizedemorandomround = ToFileSize(valuesizedemorandom).ToString();
                             cacheresult.SizeText = valuesizedemorandomround.ToString();
                             cacheresult.Text = files.Count() + " " + lblresulttext + valuesizedemorandomround + " " + lblresulttext1;
@@ -105,11 +103,9 @@ namespace zenteVo
                     }
                     else
                     {
-                        var files = Directory.Exists(temp_file_path1) ? Directory.GetFiles(temp_file_path1, "*.*", SearchOption.AllDirectories) : new string[0];
+                        var files = ListReadableFiles(temp_file_path1, "*.*");
                         if (files.Count() != 0)
                         {
-                            var demorandom = new Random();
-                            var valuedemorandom = demorandom.Next(5, 50);
 
                             Cachefilecount.Content = files.Count();
 
@@ -119,7 +115,7 @@ namespace zenteVo
                             var lblresulttext1 = this.Resources["lblresulttext1"] as string;
                             var btnoptimize2 = this.Resources["btnoptimize2"] as string;
                             cacheresult.Visibility = Visibility.Visible;
-                            double valuesizedemorandom = Convert.ToDouble(valuedemorandom);
+                            double valuesizedemorandom = Convert.ToDouble(SumFileSizes(files));
                             var valuesizedemorandomround = ToFileSize(valuesizedemorandom).ToString();
                             cacheresult.SizeText = "" + btnoptimize2 + " (" + valuesizedemorandomround.ToString() + ") " + valuesizedemorandomround.ToString();
                             cacheresult.Text = files.Count() + " " + lblresulttext + valuesizedemorandomround + " " + lblresulttext1;
