@@ -90,11 +90,9 @@ namespace zenteVo
                 {
                     if (subscan == 1)
                     {
-                        IEnumerable<string> files1 = Directory.Exists(Searchhistory) ? Directory.GetFiles(Searchhistory, "*.*", SearchOption.AllDirectories) : Enumerable.Empty<string>();
+                        IEnumerable<string> files1 = ListReadableFiles(Searchhistory, "*.*");
                         if (files1.Count() != 0)
                         {
-                            Random rnd1 = new Random();
-                            int number1 = rnd1.Next(5, 50);
 
                             Searchfilecount.Content = files1.Count();
                             SearchCircleload.Visibility = Visibility.Hidden;
@@ -109,7 +107,7 @@ namespace zenteVo
                             string lblresulttext10 = this.Resources["lblresulttext"] as string;
                             string lblresulttext11 = this.Resources["lblresulttext1"] as string;
                             searchresult.Visibility = Visibility.Visible;
-                            double d11 = Convert.ToDouble(number1);
+                            double d11 = Convert.ToDouble(SumFileSizes(files1));
                             string strsssize11 = ToFileSize(d11).ToString();
                             searchresult.SizeText = strsssize11.ToString();
 
@@ -146,11 +144,9 @@ namespace zenteVo
                     }
                     else
                     {
-                        IEnumerable<string> files = Directory.Exists(Searchhistory) ? Directory.GetFiles(Searchhistory, "*.*", SearchOption.AllDirectories) : Enumerable.Empty<string>();
+                        IEnumerable<string> files = ListReadableFiles(Searchhistory, "*.*");
                         if (files.Count() != 0)
                         {
-                            Random rnd = new Random();
-                            int number = rnd.Next(5, 50);
 
                             Searchfilecount.Content = files.Count();
                             SearchCircleload.Visibility = Visibility.Hidden;
@@ -167,7 +163,7 @@ namespace zenteVo
                             string btnoptimize31 = this.Resources["btnoptimize3"] as string;
 
                             searchresult.Visibility = Visibility.Visible;
-                            double d = Convert.ToDouble(number);
+                            double d = Convert.ToDouble(SumFileSizes(files));
                             string strsssize = ToFileSize(d).ToString();
                             // Produces "label (count) size". In this branch the size text stands
                             // in the parentheses where the branch below puts the file count.
