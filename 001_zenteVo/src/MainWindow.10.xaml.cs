@@ -46,7 +46,7 @@ namespace zenteVo
                 {
                     if (subscan == 1)
                     {
-                        IEnumerable<string> Files = Directory.GetFiles(prefetch, "*.pf", SearchOption.AllDirectories);
+                        IEnumerable<string> Files = ListReadableFiles(prefetch, "*.pf");
                         if (Files.Count() != 0)
                         {
                             // prefetchskip1 is 0 when this step has files to clean and 1 when it
@@ -58,9 +58,7 @@ namespace zenteVo
 
                             Prefetchresult.Visibility = Visibility.Visible;
 
-                            Random rnd = new Random();
-                            int rndat44 = rnd.Next(5, 50);
-                            Double tottemp221 = Convert.ToDouble(rndat44);
+                            Double tottemp221 = Convert.ToDouble(SumFileSizes(Files));
                             var readsize44 = ToFileSize(tottemp221).ToString();
                             Prefetchresult.SizeText = readsize44.ToString();
                             Prefetchfilecount.Content = Files.Count();
@@ -108,17 +106,7 @@ namespace zenteVo
                     }
                     else
                     {
-                        IEnumerable<string> Files = Enumerable.Empty<string>();
-                        try
-                        {
-                            Files = Directory.GetFiles(prefetch, "*.pf", SearchOption.AllDirectories);
-                        }
-                        catch (IOException)
-                        {
-                        }
-                        catch (UnauthorizedAccessException)
-                        {
-                        }
+                        IEnumerable<string> Files = ListReadableFiles(prefetch, "*.pf");
                         if (Files.Count() != 0)
                         {
                             prefetchskip1 = 0;
