@@ -228,11 +228,9 @@ namespace zenteVo
                     // the summary panel here.
                     if (subscan == 1)//빠른스캔했을때
                     {
-                        IEnumerable<string> files = Directory.Exists(ThumbnailCache) ? Directory.GetFiles(ThumbnailCache, "*.*", SearchOption.AllDirectories) : new string[0];
+                        IEnumerable<string> files = ListReadableFiles(ThumbnailCache, "*.*");
                         if (files.Count() != 0)
                         {
-                            var randomitem = new Random();
-                            var zxczvc = randomitem.Next(5, 50);
                             Thumbnailfilecount.Content = files.Count();
                             Thumbnailskip1 = 0;
                             ThumbnailCircleload.Visibility = Visibility.Hidden;
@@ -241,7 +239,7 @@ namespace zenteVo
                             maincircle.Value = 100;
 
                             thumbnialresult.Visibility = Visibility.Visible;
-                            double zxczxcb = Convert.ToDouble(zxczvc);
+                            double zxczxcb = Convert.ToDouble(SumFileSizes(files));
                             string zxcz = ToFileSize(zxczxcb).ToString();
                             thumbnialresult.SizeText = zxcz.ToString();
 
@@ -278,12 +276,10 @@ namespace zenteVo
                     else//빠른스캔 안했을때
                     {
 
-                        IEnumerable<string> files = Directory.Exists(ThumbnailCache) ? Directory.GetFiles(ThumbnailCache, "*.*", SearchOption.AllDirectories) : new string[0];
+                        IEnumerable<string> files = ListReadableFiles(ThumbnailCache, "*.*");
 
                         if (files.Count() != 0)
                         {
-                            var randomitem = new Random();
-                            var zxczvc = randomitem.Next(5, 50);
                             Thumbnailfilecount.Content = files.Count();
                             Thumbnailskip1 = 0;
                             ThumbnailCircleload.Visibility = Visibility.Hidden;
@@ -293,7 +289,7 @@ namespace zenteVo
 
                             string btnoptimize8 = this.Resources["btnoptimize8"] as string;
                             thumbnialresult.Visibility = Visibility.Visible;
-                            double zxczxcb = Convert.ToDouble(zxczvc);
+                            double zxczxcb = Convert.ToDouble(SumFileSizes(files));
                             string zxcz = ToFileSize(zxczxcb).ToString();
                             thumbnialresult.SizeText = btnoptimize8 + " (" + zxcz.ToString() + ") " + zxcz.ToString();
                             thumbnialresult.Text = files.Count() + " " + lbl1 + zxcz + " " + lbl2;
