@@ -68,7 +68,7 @@ namespace zenteVo
                             // concatenation treats null as empty, so the text still builds.
                             string lblresult = this.Resources["lblresulttext"] as string;
                             string lblresult1 = this.Resources["lblresulttext1"] as string;
-                            long totalSizef = filelog.Sum(f => new FileInfo(f).Length);
+                            long totalSizef = SumFileSizes(filelog);
                             logresult.Visibility = Visibility.Visible;
                             double valuelog3 = Convert.ToDouble(totalSizef);
                             String SizeLog3 = ToFileSize(valuelog3).ToString();
@@ -121,7 +121,7 @@ namespace zenteVo
                             // In a chained run the size text is prefixed with this caption and the
                             // count, for example "<caption> (12) <size>".
                             string lblresults = this.Resources["btnoptimize4"] as string;
-                            long totalSizef = filelog.Sum(f => new FileInfo(f).Length);
+                            long totalSizef = SumFileSizes(filelog);
                             logresult.Visibility = Visibility.Visible;
                             double valuelog3 = Convert.ToDouble(totalSizef);
                             String SizeLog3 = ToFileSize(valuelog3).ToString();
