@@ -47,11 +47,9 @@ namespace zenteVo
                     {
                         // This recount runs on the UI thread, so a missing recent_path counts as
                         // an empty folder.
-                        var dire = Directory.Exists(recent_path) ? Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories) : new string[0];
+                        var dire = ListReadableFiles(recent_path, "*.*");
                         if (dire.Count() != 0)
                         {
-                            Random r = new Random();
-                            int selectnum = r.Next(5, 50);
 
                             Recentfilecount.Content = dire.Count();
                             // RecentFileskip1 is 0 when the step has items and 1 when it found
@@ -62,7 +60,7 @@ namespace zenteVo
                             var t1 = Resources["lblresulttext1"] as string;
 
                             recentresult.Visibility = System.Windows.Visibility.Visible;
-                            double s = dire.Sum(f => { var fi = new FileInfo(f); return fi.Exists ? (double)fi.Length : 0; });
+                            double s = SumFileSizes(dire);
                             String text = ToFileSize(s).ToString();
                             recentresult.SizeText = text.ToString();
                             recentresult.Text = dire.Count() + " " + t + text + " " + t1;
@@ -101,11 +99,9 @@ namespace zenteVo
                     }
                     else
                     {
-                        var dire = Directory.Exists(recent_path) ? Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories) : new string[0];
+                        var dire = ListReadableFiles(recent_path, "*.*");
                         if (dire.Count() != 0)
                         {
-                            Random r = new Random();
-                            int selectnum = r.Next(5, 50);
                             Recentfilecount.Content = dire.Count();
                             RecentFileskip1 = 0;
                             var t = Resources["lblresulttext"] as string;
@@ -113,7 +109,7 @@ namespace zenteVo
                             var selectfiletype = Resources["btnoptimize6"] as string;
 
                             recentresult.Visibility = System.Windows.Visibility.Visible;
-                            double s = dire.Sum(f => { var fi = new FileInfo(f); return fi.Exists ? (double)fi.Length : 0; });
+                            double s = SumFileSizes(dire);
                             String text = ToFileSize(s).ToString();
                             recentresult.SizeText = selectfiletype + " (" + text.ToString() + ") " + text.ToString();
                             recentresult.Text = dire.Count() + " " + t + text + " " + t1;
@@ -532,12 +528,10 @@ namespace zenteVo
                 {
                     if (subscan == 1)
                     {
-                        string[] dire = Directory.GetFiles(windowsErrorReporting, "*.*", SearchOption.AllDirectories);
+                        var dire = ListReadableFiles(windowsErrorReporting, "*.*");
 
                         if (dire.Count() != 0)
                         {
-                            Random r = new Random();
-                            int selectnum = r.Next(5, 50);
 
                             Errorfilecount.Content = dire.Count();
                             ErrorReportingskip1 = 0;
@@ -551,7 +545,7 @@ namespace zenteVo
                             var t1 = Resources["lblresulttext1"] as string;
 
                             errorresult.Visibility = System.Windows.Visibility.Visible;
-                            double s = System.Convert.ToDouble(selectnum);
+                            double s = SumFileSizes(dire);
                             String text = ToFileSize(s).ToString();
                             errorresult.SizeText = text.ToString();
                             errorresult.Text = dire.Count() + " " + t + text + " " + t1;
@@ -581,11 +575,9 @@ namespace zenteVo
                     }
                     else
                     {
-                        string[] dire = Directory.GetFiles(windowsErrorReporting, "*.*", SearchOption.AllDirectories);
+                        var dire = ListReadableFiles(windowsErrorReporting, "*.*");
                         if (dire.Count() != 0)
                         {
-                            Random r = new Random();
-                            int selectnum = r.Next(5, 50);
 
                             Errorfilecount.Content = dire.Count();
                             ErrorReportingskip1 = 0;
@@ -600,7 +592,7 @@ namespace zenteVo
                             var selectfiletype = Resources["btnoptimize7"] as string;
 
                             errorresult.Visibility = System.Windows.Visibility.Visible;
-                            double s = System.Convert.ToDouble(selectnum);
+                            double s = SumFileSizes(dire);
                             String text = ToFileSize(s).ToString();
                             errorresult.SizeText = selectfiletype + " (" + text.ToString() + ") " + text.ToString();
                             errorresult.Text = dire.Count() + " " + t + text + " " + t1;
