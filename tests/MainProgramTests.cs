@@ -119,6 +119,7 @@ namespace Tests
             Assert.False(ClassValidation.IsValidMailAddress1("user.example.com"));
             Assert.False(ClassValidation.IsValidMailAddress1(""));
             Assert.True(ClassValidation.IsValidMailAddress2("user.name@example.co.uk"));
+            Assert.True(ClassValidation.IsValidMailAddress2("user@example.info"));
             Assert.False(ClassValidation.IsValidMailAddress2("user@example"));
         }
     }
