@@ -76,7 +76,7 @@ namespace Tests
             try
             {
                 var watch = Stopwatch.StartNew();
-                while (!done() && watch.Elapsed < TimeSpan.FromSeconds(30)) Thread.Sleep(100);
+                while (!Polled(done) && watch.Elapsed < TimeSpan.FromSeconds(30)) Thread.Sleep(100);
                 Thread.Sleep(1000);
             }
             finally
@@ -84,6 +84,13 @@ namespace Tests
                 typeof(ServiceBase).GetMethod("OnStop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, null);
                 Thread.Sleep(500);
             }
+        }
+
+        // A poll that meets the service's write lock counts as not done yet.
+        static bool Polled(Func<bool> done)
+        {
+            try { return done(); }
+            catch (SQLiteException) { return false; }
         }
 
         [Fact]
