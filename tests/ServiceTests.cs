@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    // 003_ixviRo's job: each tick copies phoneDetails1 and this machine's undelivered notifications from NotificationStore
+    // ixviRo's job: each tick copies phoneDetails1 and this machine's undelivered notifications from NotificationStore
     // (the SQL Server stand-in) into C:\Windows\Soldavio\Database.sqlite and flags them Service='1' on the server.
     public class ServiceTests : IDisposable
     {

@@ -1,4 +1,4 @@
--- Schema of the SQL Server catalog NotificationStore, as 003_ixviRo reads and writes it.
+-- Schema of the SQL Server catalog NotificationStore, as ixviRo reads and writes it.
 -- The SQL Server stand-in (SqlServerStandIn) makes <datadir>/NotificationStore.sqlite from this file.
 CREATE TABLE phoneDetails1 (slno int, phoneNumber nvarchar(50), country nvarchar(100));
 CREATE TABLE UserDetails (MAC_Address nvarchar(50), Installation_Date nvarchar(50));

@@ -1,6 +1,6 @@
 #!/bin/sh
 # Starts the built ixviRo.exe as a service host does here: mono-service with MONO_IOMAP=all, in a working folder
-# that holds C:/Windows/Soldavio. Usage: 003_ixviRo/run-service.sh [workdir] [mono-service options, e.g. --no-daemon]
+# that holds C:/Windows/Soldavio. Usage: ixviRo/run-service.sh [workdir] [mono-service options, e.g. --no-daemon]
 set -e
 exe="$(cd "$(dirname "$0")" && pwd)/bin/Debug/net48/ixviRo.exe"
 work="$(mkdir -p "${1:-$HOME/ixviRo}" && cd "${1:-$HOME/ixviRo}" && pwd)"; [ $# -gt 0 ] && shift
