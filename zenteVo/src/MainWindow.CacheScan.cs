@@ -63,10 +63,10 @@ namespace zenteVo
                             var lblresulttext = this.Resources["lblresulttext"] as string;
                             var lblresulttext1 = this.Resources["lblresulttext1"] as string;
                             cacheresult.Visibility = Visibility.Visible;
-                            double valuesizedemorandom = Convert.ToDouble(SumFileSizes(files));
-                            var valuesizedemorandomround = ToFileSize(valuesizedemorandom).ToString();
-                            cacheresult.SizeText = valuesizedemorandomround.ToString();
-                            cacheresult.Text = files.Count() + " " + lblresulttext + valuesizedemorandomround + " " + lblresulttext1;
+                            double cachesize = SumFileSizes(files);
+                            var cachesizetext = ToFileSize(cachesize).ToString();
+                            cacheresult.SizeText = cachesizetext.ToString();
+                            cacheresult.Text = files.Count() + " " + lblresulttext + cachesizetext + " " + lblresulttext1;
                             CacheCircleload.Visibility = Visibility.Hidden;
                             Cachetotfile.Content = files.Count();
                             Cachetotfile.Visibility = Visibility.Visible;
@@ -115,10 +115,10 @@ namespace zenteVo
                             var lblresulttext1 = this.Resources["lblresulttext1"] as string;
                             var btnoptimize2 = this.Resources["btnoptimize2"] as string;
                             cacheresult.Visibility = Visibility.Visible;
-                            double valuesizedemorandom = Convert.ToDouble(SumFileSizes(files));
-                            var valuesizedemorandomround = ToFileSize(valuesizedemorandom).ToString();
-                            cacheresult.SizeText = "" + btnoptimize2 + " (" + valuesizedemorandomround.ToString() + ") " + valuesizedemorandomround.ToString();
-                            cacheresult.Text = files.Count() + " " + lblresulttext + valuesizedemorandomround + " " + lblresulttext1;
+                            double cachesize = SumFileSizes(files);
+                            var cachesizetext = ToFileSize(cachesize).ToString();
+                            cacheresult.SizeText = "" + btnoptimize2 + " (" + cachesizetext.ToString() + ") " + cachesizetext.ToString();
+                            cacheresult.Text = files.Count() + " " + lblresulttext + cachesizetext + " " + lblresulttext1;
                             CacheCircleload.Visibility = Visibility.Hidden;
                             Cachetotfile.Content = files.Count();
                             Cachetotfile.Visibility = Visibility.Visible;
@@ -157,11 +157,11 @@ namespace zenteVo
 
                     // Cachetotmb.Text holds the byte total as text. It is parsed here with the
                     // current culture, the same culture Cachework113 used to write it.
-                    double valuesizedemorandom = Convert.ToDouble(Cachetotmb.Text);
-                    var valuesizedemorandomround = ToFileSize(valuesizedemorandom).ToString();
+                    double cachesize = Convert.ToDouble(Cachetotmb.Text);
+                    var cachesizetext = ToFileSize(cachesize).ToString();
                     // The count is shown in brackets next to the formatted size.
-                    cacheresult.SizeText = "" + btnoptimize2 + " (" + Cachefilecount.Content.ToString() + ") " + valuesizedemorandomround.ToString();
-                    cacheresult.Text = Cachefilecount.Content.ToString() + " " + lblresulttext + valuesizedemorandomround + " " + lblresulttext1;
+                    cacheresult.SizeText = "" + btnoptimize2 + " (" + Cachefilecount.Content.ToString() + ") " + cachesizetext.ToString();
+                    cacheresult.Text = Cachefilecount.Content.ToString() + " " + lblresulttext + cachesizetext + " " + lblresulttext1;
                     CacheCircleload.Visibility = Visibility.Hidden;
                     Cachetotfile.Content = Cachefilecount.Content.ToString();
                     Cachetotfile.Visibility = Visibility.Visible;

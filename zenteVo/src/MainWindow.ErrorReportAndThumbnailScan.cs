@@ -239,11 +239,11 @@ namespace zenteVo
                             maincircle.Value = 100;
 
                             thumbnialresult.Visibility = Visibility.Visible;
-                            double zxczxcb = Convert.ToDouble(SumFileSizes(files));
-                            string zxcz = ToFileSize(zxczxcb).ToString();
-                            thumbnialresult.SizeText = zxcz.ToString();
+                            double thumbsize = SumFileSizes(files);
+                            string thumbsizetext = ToFileSize(thumbsize).ToString();
+                            thumbnialresult.SizeText = thumbsizetext.ToString();
 
-                            thumbnialresult.Text = files.Count() + " " + lbl1 + zxcz + " " + lbl2;
+                            thumbnialresult.Text = files.Count() + " " + lbl1 + thumbsizetext + " " + lbl2;
 
                             Allcountscan = files.Count();
                         }
@@ -289,10 +289,10 @@ namespace zenteVo
 
                             string btnoptimize8 = this.Resources["btnoptimize8"] as string;
                             thumbnialresult.Visibility = Visibility.Visible;
-                            double zxczxcb = Convert.ToDouble(SumFileSizes(files));
-                            string zxcz = ToFileSize(zxczxcb).ToString();
-                            thumbnialresult.SizeText = btnoptimize8 + " (" + zxcz.ToString() + ") " + zxcz.ToString();
-                            thumbnialresult.Text = files.Count() + " " + lbl1 + zxcz + " " + lbl2;
+                            double thumbsize = SumFileSizes(files);
+                            string thumbsizetext = ToFileSize(thumbsize).ToString();
+                            thumbnialresult.SizeText = btnoptimize8 + " (" + thumbsizetext.ToString() + ") " + thumbsizetext.ToString();
+                            thumbnialresult.Text = files.Count() + " " + lbl1 + thumbsizetext + " " + lbl2;
 
                             Allcountscan = files.Count();
                         }
@@ -331,10 +331,10 @@ namespace zenteVo
                     string btnoptimize8 = this.Resources["btnoptimize8"] as string;
                     thumbnialresult.Visibility = Visibility.Visible;
                     // Thumbnailtotmb holds the byte sum built up by ThumbnailworkDelegateLabel21.
-                    double zxczxcb = Convert.ToDouble(Thumbnailtotmb.Text);
-                    string zxcz = ToFileSize(zxczxcb).ToString();
-                    thumbnialresult.SizeText = btnoptimize8 + " (" + Thumbnailfilecount.Content.ToString() + ") " + zxcz.ToString();
-                    thumbnialresult.Text = Thumbnailfilecount.Content.ToString() + " " + lbl1 + zxcz + " " + lbl2;
+                    double thumbsize = Convert.ToDouble(Thumbnailtotmb.Text);
+                    string thumbsizetext = ToFileSize(thumbsize).ToString();
+                    thumbnialresult.SizeText = btnoptimize8 + " (" + Thumbnailfilecount.Content.ToString() + ") " + thumbsizetext.ToString();
+                    thumbnialresult.Text = Thumbnailfilecount.Content.ToString() + " " + lbl1 + thumbsizetext + " " + lbl2;
                     // int.Parse needs the counter text to be a plain integer.
                     Allcountscan = Allcountscan + int.Parse(Thumbnailfilecount.Content.ToString());
                 }

@@ -48,10 +48,10 @@ namespace zenteVo
             catch
             {
             }
-            BackgroundWorker Notificationwoprk1 = new BackgroundWorker();
-            Notificationwoprk1.DoWork += Notificationwoprk1_DoWork;
-            Notificationwoprk1.WorkerSupportsCancellation = true;
-            Notificationwoprk1.RunWorkerAsync();
+            BackgroundWorker NotificationWorker = new BackgroundWorker();
+            NotificationWorker.DoWork += NotificationWorker_DoWork;
+            NotificationWorker.WorkerSupportsCancellation = true;
+            NotificationWorker.RunWorkerAsync();
             try
             {
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Soldavio\Protection", true);
@@ -75,7 +75,7 @@ namespace zenteVo
             }
         }
 
-        private void Notificationwoprk1_DoWork(object sender, DoWorkEventArgs e)
+        private void NotificationWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
