@@ -68,9 +68,8 @@ namespace zenteVo
                             // concatenation treats null as empty, so the text still builds.
                             string lblresult = this.Resources["lblresulttext"] as string;
                             string lblresult1 = this.Resources["lblresulttext1"] as string;
-                            long totalSizef = SumFileSizes(filelog);
                             logresult.Visibility = Visibility.Visible;
-                            double valuelog3 = Convert.ToDouble(totalSizef);
+                            double valuelog3 = SumFileSizes(filelog);
                             String SizeLog3 = ToFileSize(valuelog3).ToString();
                             logresult.SizeText = SizeLog3.ToString();
                             // The space between lblresult and the size must come from the resource
@@ -121,9 +120,8 @@ namespace zenteVo
                             // In a chained run the size text is prefixed with this caption and the
                             // count, for example "<caption> (12) <size>".
                             string lblresults = this.Resources["btnoptimize4"] as string;
-                            long totalSizef = SumFileSizes(filelog);
                             logresult.Visibility = Visibility.Visible;
-                            double valuelog3 = Convert.ToDouble(totalSizef);
+                            double valuelog3 = SumFileSizes(filelog);
                             String SizeLog3 = ToFileSize(valuelog3).ToString();
                             logresult.SizeText = lblresults + " (" + filelog.Count() + ") " + SizeLog3.ToString();
                             logresult.Text = filelog.Count() + " " + lblresult + SizeLog3 + " " + lblresult1;

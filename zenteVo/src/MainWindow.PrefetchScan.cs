@@ -58,7 +58,7 @@ namespace zenteVo
 
                             Prefetchresult.Visibility = Visibility.Visible;
 
-                            Double tottemp221 = Convert.ToDouble(SumFileSizes(Files));
+                            Double tottemp221 = SumFileSizes(Files);
                             var readsize44 = ToFileSize(tottemp221).ToString();
                             Prefetchresult.SizeText = readsize44.ToString();
                             Prefetchfilecount.Content = Files.Count();

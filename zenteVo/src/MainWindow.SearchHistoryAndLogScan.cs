@@ -107,7 +107,7 @@ namespace zenteVo
                             string lblresulttext10 = this.Resources["lblresulttext"] as string;
                             string lblresulttext11 = this.Resources["lblresulttext1"] as string;
                             searchresult.Visibility = Visibility.Visible;
-                            double d11 = Convert.ToDouble(SumFileSizes(files1));
+                            double d11 = SumFileSizes(files1);
                             string strsssize11 = ToFileSize(d11).ToString();
                             searchresult.SizeText = strsssize11.ToString();
 
@@ -163,7 +163,7 @@ namespace zenteVo
                             string btnoptimize31 = this.Resources["btnoptimize3"] as string;
 
                             searchresult.Visibility = Visibility.Visible;
-                            double d = Convert.ToDouble(SumFileSizes(files));
+                            double d = SumFileSizes(files);
                             string strsssize = ToFileSize(d).ToString();
                             // Produces "label (count) size". In this branch the size text stands
                             // in the parentheses where the branch below puts the file count.
