@@ -441,7 +441,7 @@ namespace zenteVo
         /// Lists the files under root that match pattern, including subfolders. A folder that is
         /// missing or cannot be read is passed over instead of ending the listing.
         /// </summary>
-        private static List<string> ListReadableFiles(string root, string pattern)
+        internal static List<string> ListReadableFiles(string root, string pattern)
         {
             List<string> found = new List<string>();
             Stack<string> dirs = new Stack<string>();

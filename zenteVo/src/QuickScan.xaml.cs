@@ -230,9 +230,9 @@ namespace zenteVo
 
         private void nullcheck()
         {
-            var tempFiles = Directory.GetFiles(temp_file_path, "*.*", SearchOption.AllDirectories);
-            var recentFiles = Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories);
-            var prefetchFiles = Directory.GetFiles(prefetch, "*.*", SearchOption.AllDirectories);
+            var tempFiles = MainWindow.ListReadableFiles(temp_file_path, "*.*");
+            var recentFiles = MainWindow.ListReadableFiles(recent_path, "*.*");
+            var prefetchFiles = MainWindow.ListReadableFiles(prefetch, "*.*");
             if (tempFiles.ToList().Count > 0)
             {
                 if (tempfile)
@@ -678,7 +678,6 @@ namespace zenteVo
         private void recentWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             tr.Content = "Scanning - Prefetch File";
-            var currentDirectory = Directory.GetFiles(prefetch, "*.*", SearchOption.AllDirectories);
             prgrecentScan.Value = 100;
 
             if (!e.Cancelled)
@@ -3288,7 +3287,7 @@ namespace zenteVo
                 int ls = 0;
                 if (Directory.Exists(InternetEx))
                 {
-                    var filesListforBrowserCache = Directory.GetFiles(InternetEx, "*.*", SearchOption.AllDirectories);
+                    var filesListforBrowserCache = MainWindow.ListReadableFiles(InternetEx, "*.*");
                     if (filesListforBrowserCache.ToList().Count != 0)
                     {
                         ls += filesListforBrowserCache.ToList().Count;
@@ -3296,7 +3295,7 @@ namespace zenteVo
                 }
                 if (Directory.Exists(GooglePath))
                 {
-                    var filesListforBrowserCache1 = Directory.GetFiles(GooglePath, "*.*", SearchOption.AllDirectories);
+                    var filesListforBrowserCache1 = MainWindow.ListReadableFiles(GooglePath, "*.*");
                     if (filesListforBrowserCache1.ToList().Count != 0)
                     {
                         ls += filesListforBrowserCache1.ToList().Count;
@@ -3304,7 +3303,7 @@ namespace zenteVo
                 }
                 if (Directory.Exists(Operacache))
                 {
-                    var filesListforBrowserCache2 = Directory.GetFiles(Operacache, "*.*", SearchOption.AllDirectories);
+                    var filesListforBrowserCache2 = MainWindow.ListReadableFiles(Operacache, "*.*");
                     if (filesListforBrowserCache2.ToList().Count != 0)
                     {
                         ls += filesListforBrowserCache2.ToList().Count;
@@ -3312,7 +3311,7 @@ namespace zenteVo
                 }
                 if (Directory.Exists(Mozillacache))
                 {
-                    var filesListforBrowserCache3 = Directory.GetFiles(Mozillacache, "*.*", SearchOption.AllDirectories);
+                    var filesListforBrowserCache3 = MainWindow.ListReadableFiles(Mozillacache, "*.*");
                     if (filesListforBrowserCache3.ToList().Count != 0)
                     {
                         ls += filesListforBrowserCache3.ToList().Count;
@@ -3331,7 +3330,7 @@ namespace zenteVo
                 int ls1 = 0;
                 if (Directory.Exists(temp_file_path))
                 {
-                    var filesListforBrowserCache4 = Directory.GetFiles(temp_file_path, "*.*", SearchOption.AllDirectories);
+                    var filesListforBrowserCache4 = MainWindow.ListReadableFiles(temp_file_path, "*.*");
                     if (filesListforBrowserCache4.ToList().Count != 0)
                     {
                         ls1 += filesListforBrowserCache4.ToList().Count;
@@ -3349,7 +3348,7 @@ namespace zenteVo
                 int ls1 = 0;
                 if (Directory.Exists(recent_path))
                 {
-                    var filesListforBrowserCache4 = Directory.GetFiles(recent_path, "*.*", SearchOption.AllDirectories);
+                    var filesListforBrowserCache4 = MainWindow.ListReadableFiles(recent_path, "*.*");
                     if (filesListforBrowserCache4.ToList().Count != 0)
                     {
                         ls1 += filesListforBrowserCache4.ToList().Count;
@@ -3368,7 +3367,7 @@ namespace zenteVo
                 int ls1 = 0;
                 if (Directory.Exists(prefetch))
                 {
-                    var filesListforBrowserCache4 = Directory.GetFiles(prefetch, "*.pf", SearchOption.AllDirectories);
+                    var filesListforBrowserCache4 = MainWindow.ListReadableFiles(prefetch, "*.pf");
                     if (filesListforBrowserCache4.ToList().Count != 0)
                     {
                         ls1 += filesListforBrowserCache4.ToList().Count;
