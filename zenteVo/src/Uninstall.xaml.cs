@@ -86,19 +86,7 @@ namespace zenteVo
         {
 
 
-            RegistryKey localKey;
-
-
-            // The presence of SysWOW64 marks a 64-bit Windows. The 64-bit view is then opened
-            // explicitly, so the native key is read whatever this process's bitness.
-            if (Directory.Exists(@"C:\Windows\SysWOW64"))
-            {
-                localKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
-            }
-            else
-            {
-                localKey = Registry.LocalMachine;
-            }
+            RegistryKey localKey = OpenLocalMachine();
 
             // S-1-5-18 is the LocalSystem SID, under which Windows Installer records per-machine
             // installs.
@@ -336,7 +324,9 @@ namespace zenteVo
         }
 
         /// <summary>
-        /// Opens the same local machine registry view that the listing worker reads.
+        /// Opens the local machine registry view that both the listing and the uninstall lookup
+        /// read. The presence of SysWOW64 marks a 64-bit Windows. The 64-bit view is then opened
+        /// explicitly, so the native key is read whatever this process's bitness.
         /// </summary>
         private static RegistryKey OpenLocalMachine()
         {
