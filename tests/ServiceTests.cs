@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Diagnostics;
+using System.Linq;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.ServiceProcess;
 using System.Threading;
@@ -93,6 +95,13 @@ namespace Tests
             catch (SQLiteException) { return false; }
         }
 
+        // Connections this process holds open to the stand-in. The service's closed ones wait in its pool, a few at most.
+        static int ServerConnections()
+        {
+            return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections()
+                .Count(c => c.RemoteEndPoint.Port == 1433 && c.State == TcpState.Established);
+        }
+
         [Fact]
         public void Job_CopiesPhonesAndUndeliveredNotificationsAndFlagsThemDelivered()
         {
@@ -107,6 +116,7 @@ namespace Tests
             Assert.Equal(new[] { "101|Title 101|Message 101|https://example.com/101|new" }, Local("select * from Notification where Slno='101'"));
             Assert.Equal(new[] { "101|+1 555 0101|Country101" }, Local("select * from phoneDetails where country='Country101'"));
             Assert.Equal(0L, SqlServerFixture.Server("select count(*) from Notification where Receiver_Mac=@p0 and Service<>'1'", "0A1B2C3D4E01").Rows[0][0]);
+            Assert.InRange(ServerConnections(), 1, 3);
         }
 
         [Fact]

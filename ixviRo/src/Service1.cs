@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SQLite;
 using System.Data.SqlClient;
@@ -128,7 +129,7 @@ namespace ixviRo
                 /// saving
                 try
                 {
-                    SqlConnection conn1 = new SqlConnection(@"Data Source=db.example;Initial Catalog=NotificationStore;Persist Security Info=True;User ID=<db-user>;Password=<db-password>");
+                    SqlConnection conn1 = new SqlConnection(ConfigurationManager.ConnectionStrings["NotificationConstrg"].ConnectionString);
                     conn1.Open();
                     SqlCommand cmd1 = new SqlCommand("Select slno,phoneNumber,country from phoneDetails1", conn1);
                     SqlDataAdapter ad1 = new SqlDataAdapter(cmd1);
@@ -200,6 +201,7 @@ namespace ixviRo
 
                         }
                     }
+                    conn1.Close();
                 }
                 catch
                 {
@@ -217,7 +219,7 @@ namespace ixviRo
                     }
                     else
                     {
-                        SqlConnection conn2 = new SqlConnection(@"Data Source=db.example;Initial Catalog=NotificationStore;Persist Security Info=True;User ID=<db-user>;Password=<db-password>");
+                        SqlConnection conn2 = new SqlConnection(ConfigurationManager.ConnectionStrings["NotificationConstrg"].ConnectionString);
                         conn2.Open();
                         SqlCommand cmd2 = new SqlCommand("Select Installation_Date from UserDetails where MAC_Address=@mac", conn2);
                         cmd2.Parameters.AddWithValue("@mac", mac_id1);
@@ -231,11 +233,12 @@ namespace ixviRo
                                 install = dr["Installation_Date"].ToString();
                             }
                         }
+                        conn2.Close();
                     }
                     //notification information
                     try
                     {
-                        SqlConnection conn = new SqlConnection(@"Data Source=db.example;Initial Catalog=NotificationStore;Persist Security Info=True;User ID=<db-user>;Password=<db-password>");
+                        SqlConnection conn = new SqlConnection(ConfigurationManager.ConnectionStrings["NotificationConstrg"].ConnectionString);
                         conn.Open();
                         SqlCommand cmd = new SqlCommand("Select Slno,Title,Message,Url,Status from Notification where Receiver_Mac=@mac and Service='0' and mess_date>=@install", conn);
                         cmd.Parameters.AddWithValue("@mac", mac_id1);
@@ -267,7 +270,7 @@ namespace ixviRo
                                 sqlite_cmd.Parameters.AddWithValue("@Status", Status);
                                 if (sqlite_cmd.ExecuteNonQuery() > 0)
                                 {
-                                    SqlConnection conn2 = new SqlConnection(@"Data Source=db.example;Initial Catalog=NotificationStore;Persist Security Info=True;User ID=<db-user>;Password=<db-password>");
+                                    SqlConnection conn2 = new SqlConnection(ConfigurationManager.ConnectionStrings["NotificationConstrg"].ConnectionString);
                                     if (conn2.State != ConnectionState.Open)
                                     {
                                         conn2.Open();
