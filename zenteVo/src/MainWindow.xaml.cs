@@ -378,7 +378,7 @@ namespace zenteVo
                     installdate = OurKey12.GetValue(itemToFind2).ToString();
                 }
 
-                System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(@"Data Source=sql.example;Initial Catalog=<database>;Persist Security Info=True;User ID=<user>;Password=<password>");
+                System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["NotificationConstrg"].ConnectionString);
                 conn.Open();
                 // The nested REPLACE calls turn '-', '.', spaces and commas in mess_date into '/'
                 // and collapse doubled slashes, so convert style 103 (dd/mm/yyyy) can parse it.
@@ -421,7 +421,7 @@ namespace zenteVo
                         // rows after a failure stay '0' to be fetched again.
                         if (sqlite_cmd3.ExecuteNonQuery() > 0)
                         {
-                            System.Data.SqlClient.SqlConnection conn16 = new System.Data.SqlClient.SqlConnection(@"Data Source=sql.example;Initial Catalog=<database>;Persist Security Info=True;User ID=<user>;Password=<password>");
+                            System.Data.SqlClient.SqlConnection conn16 = new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["NotificationConstrg"].ConnectionString);
                             conn16.Open();
                             System.Data.SqlClient.SqlCommand sqCmd18 = new System.Data.SqlClient.SqlCommand("Update Notification set Service=@Service where Slno=@Slno", conn16);
                             sqCmd18.Parameters.AddWithValue("@Service", "1").ToString();
