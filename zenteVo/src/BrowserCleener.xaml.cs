@@ -447,7 +447,7 @@ namespace zenteVo
                     }
                 }
 
-                if (goog1 == true)
+                if (goog1 == true && !(goog2 == true && goog4 == true))
                 {
                     filesListforBrowserCache = Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
                     foreach (string file in filesListforBrowserCache)
@@ -476,7 +476,7 @@ namespace zenteVo
 
                     }
                 }
-                if (goog2 == true)
+                if (goog2 == true && !(goog1 == true && goog4 == true))
                 {
                     filesListforBrowserCache = Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
                     foreach (string file in filesListforBrowserCache)
@@ -505,7 +505,7 @@ namespace zenteVo
 
                     }
                 }
-                if (goog4 == true)
+                if (goog4 == true && !(goog1 == true && goog2 == true))
                 {
                     filesListforBrowserCache = Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
                     foreach (string file in filesListforBrowserCache)
@@ -1578,7 +1578,7 @@ namespace zenteVo
                     }
                 }
 
-                if (goog1 == true)
+                if (goog1 == true && !(goog2 == true && goog4 == true))
                 {
                     filesListforBrowserCache = Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
                     foreach (string file in filesListforBrowserCache)
@@ -1607,7 +1607,7 @@ namespace zenteVo
 
                     }
                 }
-                if (goog2 == true)
+                if (goog2 == true && !(goog1 == true && goog4 == true))
                 {
                     filesListforBrowserCache = Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
                     foreach (string file in filesListforBrowserCache)
@@ -1636,7 +1636,7 @@ namespace zenteVo
 
                     }
                 }
-                if (goog4 == true)
+                if (goog4 == true && !(goog1 == true && goog2 == true))
                 {
                     filesListforBrowserCache = Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
                     foreach (string file in filesListforBrowserCache)

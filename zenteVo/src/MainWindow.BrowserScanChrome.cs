@@ -647,7 +647,7 @@ namespace zenteVo
                 if (System.IO.Directory.Exists(GooglePathExtall))
                 {
                     // This pass runs only when history, bookmarks and saved logins are all chosen.
-                    // The per-option passes below still run as well.
+                    // The per-option passes below then pass over, so no file is listed twice.
                     if (goog1 == true && goog2 == true && goog4 == true)
                     {
                         filesListforBrowserCache = System.IO.Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
@@ -677,7 +677,7 @@ namespace zenteVo
                         }
                     }
 
-                    if (goog1 == true)
+                    if (goog1 == true && !(goog2 == true && goog4 == true))
                     {
                         filesListforBrowserCache = System.IO.Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
                         // Each option pass lists the profile folder again and reports only the
@@ -703,7 +703,7 @@ namespace zenteVo
                             }
                         }
                     }
-                    if (goog2 == true)
+                    if (goog2 == true && !(goog1 == true && goog4 == true))
                     {
                         filesListforBrowserCache = System.IO.Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
                         foreach (var tefile in filesListforBrowserCache)
@@ -727,7 +727,7 @@ namespace zenteVo
                             }
                         }
                     }
-                    if (goog4 == true)
+                    if (goog4 == true && !(goog1 == true && goog2 == true))
                     {
                         filesListforBrowserCache = System.IO.Directory.GetFiles(GooglePathExtall, "*.*", SearchOption.AllDirectories);
                         foreach (var tefile in filesListforBrowserCache)
