@@ -394,14 +394,17 @@ namespace zenteVo
                 else
                 {
                     // Otherwise the cancel came from the skip button, or the scan failed. The tile
-                    // shows the skip marker and the chain moves on.
+                    // shows the skip marker, and a run of several categories moves on.
                     cacheresult.Visibility = Visibility.Collapsed;
                     CacheSkip.Visibility = Visibility.Visible;
                     CacheCircleload.Visibility = Visibility.Hidden;
                     Cachefilecount.Content = "0";
+                    if (subscan == 1)
+                    {
+                        EndSkippedSubscan();
+                        return;
+                    }
 
-                    // Unlike the completed path, this chain is not gated on subscan, so a skip
-                    // always continues to the next enabled category.
                     RegistryKey templogkey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Soldavio\Protection", true);
                     string searchhistory = templogkey.GetValue("FileSearch").ToString();
                     string logfile = templogkey.GetValue("FileLog").ToString();

@@ -318,12 +318,17 @@ namespace zenteVo
                 else
                 {
                     // Otherwise only this category was skipped. The skip marker shows, the count
-                    // is cleared, and the scan moves on as if the stage had ended. This chaining
-                    // does not check subscan.
+                    // is cleared, and the scan moves on as if the stage had ended: a log-only run
+                    // ends, a run of several starts the next category.
                     logresult.Visibility = Visibility.Collapsed;
                     LogSkip.Visibility = Visibility.Visible;
                     LogCircleload.Visibility = Visibility.Hidden;
                     Logfilecount.Content = "0";
+                    if (subscan == 1)
+                    {
+                        EndSkippedSubscan();
+                        return;
+                    }
                     // Same flag rule as above: all four values must exist or ToString throws.
                     Microsoft.Win32.RegistryKey regs = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Soldavio\Protection", true);
                     String value = regs.GetValue("FilePrefetch").ToString();
@@ -435,6 +440,20 @@ namespace zenteVo
             // CancelAsync only requests a stop, and the completion handler runs later. It throws
             // if Log was never created or does not support cancellation.
             this.Log.CancelAsync();
+        }
+
+        /// <summary>
+        /// Ends a single-category run (subscan 1) whose stage was skipped, on the same finish view
+        /// as a stage that found nothing.
+        /// </summary>
+        private void EndSkippedSubscan()
+        {
+            string btnscann = this.Resources["btnscannSummary"] as string;
+            status.Text = btnscann;
+            cleenresultall.Visibility = Visibility.Collapsed;
+            Finishpanel.Visibility = System.Windows.Visibility.Visible;
+            notfix.Visibility = System.Windows.Visibility.Visible;
+            totitem1.Text = "";
         }
 
         /// <summary>

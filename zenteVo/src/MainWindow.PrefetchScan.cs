@@ -326,13 +326,18 @@ namespace zenteVo
                 }
                 else
                 {
-                    // A user skip of this step: it is marked skipped and the chain continues with
-                    // the next enabled scan.
+                    // A user skip of this step: it is marked skipped, and a run of several
+                    // categories continues with the next enabled scan.
                     Prefetchresult.Visibility = Visibility.Collapsed;
 
                     PrefetchSkip.Visibility = Visibility.Visible;
                     PrefetchCircleload.Visibility = Visibility.Hidden;
                     Prefetchfilecount.Content = "0";
+                    if (subscan == 1)
+                    {
+                        EndSkippedSubscan();
+                        return;
+                    }
 
                     RegistryKey scanfilecheck = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Soldavio\\Protection", true);
                     var recentfilecheck = scanfilecheck.GetValue("FileRecent").ToString();
@@ -588,7 +593,8 @@ namespace zenteVo
         #region Prefetch skip
         /// <summary>
         /// Marks the step skipped and only requests cancellation. DoWork stops at its next file
-        /// check, and the completed handler then moves on to the next scan unless scanstop is 1.
+        /// check, and the completed handler then moves on to the next scan unless scanstop or
+        /// subscan is 1.
         /// </summary>
         private void Prefetchskip_Click_1(object sender, RoutedEventArgs e)
         {

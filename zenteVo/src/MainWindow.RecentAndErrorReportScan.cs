@@ -269,9 +269,12 @@ namespace zenteVo
                     RecentSkip.Visibility = System.Windows.Visibility.Visible;
                     RecentCircleload.Visibility = System.Windows.Visibility.Hidden;
                     Recentfilecount.Content = "0";
+                    if (subscan == 1)
+                    {
+                        EndSkippedSubscan();
+                        return;
+                    }
 
-                    // The skip path chains steps even when subscan == 1, unlike the completed path
-                    // above.
                     var registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Soldavio\\Protection", true);
                     var key = registryKey.GetValue("FileError").ToString();
                     var key2 = registryKey.GetValue("FileThumb").ToString();
@@ -504,7 +507,7 @@ namespace zenteVo
 
         /// <summary>
         /// Marks the step as skipped before cancelling. The completion handler then takes the
-        /// cancelled path and, unless scanstop == 1, starts the next enabled step.
+        /// cancelled path and, unless scanstop or subscan is 1, starts the next enabled step.
         /// </summary>
         private void Recentskip_Click_1(object sender, RoutedEventArgs e)
         {
@@ -715,6 +718,11 @@ namespace zenteVo
                     ErrorSkip.Visibility = System.Windows.Visibility.Visible;
                     ErrorCircleload.Visibility = System.Windows.Visibility.Hidden;
                     Errorfilecount.Content = "0";
+                    if (subscan == 1)
+                    {
+                        EndSkippedSubscan();
+                        return;
+                    }
                     var registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Soldavio\\Protection", true);
                     var key = registryKey.GetValue("FileThumb").ToString();
                     if (key == "1")

@@ -400,6 +400,11 @@ namespace zenteVo
                     SearchSkip.Visibility = Visibility.Visible;
                     SearchCircleload.Visibility = Visibility.Hidden;
                     Searchfilecount.Content = "0";
+                    if (subscan == 1)
+                    {
+                        EndSkippedSubscan();
+                        return;
+                    }
 
                     RegistryKey rkSubKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Soldavio\\Protection", true);
                     string log = rkSubKey.GetValue("FileLog").ToString();
@@ -678,7 +683,7 @@ namespace zenteVo
         /// <summary>
         /// CancelAsync only raises CancellationPending. The worker stops at its next per-file
         /// check, and the completion handler then takes the cancelled branch, which continues with
-        /// the next category.
+        /// the next category in a run of several.
         /// </summary>
         private void Searchskip_Click_1(object sender, RoutedEventArgs e)
         {
